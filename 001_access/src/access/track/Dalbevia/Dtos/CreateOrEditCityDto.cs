@@ -1,0 +1,16 @@
+namespace access.track.Dalbevia.Dtos
+{
+    using Abp.Application.Services.Dto;
+    using System;
+    using System.ComponentModel.DataAnnotations;
+
+    /// <summary>
+    /// City input; the name must be non-empty.
+    /// </summary>
+    public class CreateOrEditCityDto : EntityDto<Guid?>
+    {
+    [Required]
+    public string name { get; set; }
+
+    }
+}

@@ -1,0 +1,16 @@
+namespace access.track.Dalbevia.Dtos
+{
+    using Abp.Application.Services.Dto;
+    using System;
+    using System.ComponentModel.DataAnnotations;
+
+    /// <summary>
+    /// Country input; the name must be non-empty.
+    /// </summary>
+    public class CreateOrEditCountryDto : EntityDto<Guid?>
+    {
+    [Required]
+    public string name { get; set; }
+
+    }
+}

@@ -1,0 +1,15 @@
+using Abp.Application.Services.Dto;
+
+namespace access.track.Dalbevia.Dtos
+{
+    /// <summary>
+    /// Country search; paging and sorting come from the ABP base class.
+    /// </summary>
+    public class GetAllCountryInput : PagedAndSortedResultRequestDto
+    {
+		public string Filter { get; set; }
+
+		public string nameFilter { get; set; }
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace access.track.Dalbevia.Dtos
+{
+    public class GetProfileForViewDto
+    {
+        /// <summary>
+        /// Read-only wrapper around the profile record.
+        /// </summary>
+        public ProfileDto Profile { get; set; }
+    }
+}

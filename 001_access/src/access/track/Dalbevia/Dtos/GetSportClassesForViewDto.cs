@@ -1,0 +1,10 @@
+namespace access.track.Dalbevia.Dtos
+{
+    public class GetSportClassesForViewDto
+    {
+        /// <summary>
+        /// Read-only wrapper around the sport class record.
+        /// </summary>
+        public SportClassesDto SportClasses { get; set; }
+    }
+}

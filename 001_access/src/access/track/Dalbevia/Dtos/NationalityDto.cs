@@ -1,0 +1,15 @@
+using Abp.Application.Services.Dto;
+using System;
+using access.track.MultiTenancy.Accounting.Dto;
+
+namespace access.track.Dalbevia.Dtos
+{
+    /// <summary>
+    /// A nationality, given by name only.
+    /// </summary>
+    public class NationalityDto
+    : EntityDto<Guid>
+    {
+        public string name { get; set; }
+    }
+}

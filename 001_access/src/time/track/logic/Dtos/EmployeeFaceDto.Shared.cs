@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using time.track.Attributes;
+namespace time.track.logic.Dtos
+{
+    /// <summary>
+    /// DTO for EmployeeFace
+    /// </summary>
+    [TableName("EmployeesFace")]
+    public class EmployeeFaceDto
+    {
+        /// <summary>
+        /// DataRow index
+        /// </summary>
+        [System.ComponentModel.DataAnnotations.Key]
+        public Guid IdEmployeesFace { get; set; } = Guid.NewGuid();
+
+        /// <summary>
+        /// DataRow index
+        /// </summary>
+        public Guid IdEmployees { get; set; } = Guid.Empty;
+
+        /// <summary>
+        /// DataRow index
+        /// </summary>
+        public Guid IdFace { get; set; } = Guid.Empty;
+
+        /// <summary>
+        /// DataRow defining when the field was updated on the system for the last-time. 
+        /// </summary>
+        public System.DateTime? UpdatedAt { get; set; }
+
+        /// <summary>
+        /// DataRow defining when the field was deleted from the system.
+        /// </summary>
+        public System.DateTime? DeletedAt { get; set; }
+
+        /// <summary>
+        /// DataRow defining when the field was inserted into the system.
+        /// </summary>
+        public DateTime? CreatedAt { get; set; }
+        = DateTime.Now;
+
+        /// <summary>
+        /// Generic constructor. To be used whenever we cant, in almost 
+        /// all cases, instantiate an element without any paramters passed.
+        /// If a value is set in the declaration, this wont overwrite.
+        /// </summary>
+        public EmployeeFaceDto() { }
+    }
+}
