@@ -33,3 +33,12 @@ namespace Android.App
     {
     }
 }
+
+namespace Android.Content.PM
+{
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0,
+    }
+}
