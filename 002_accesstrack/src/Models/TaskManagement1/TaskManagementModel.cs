@@ -1,12 +1,8 @@
 using System;
-using Abp.AutoMapper;
-using System.ComponentModel.DataAnnotations;
-using access.track.ViewModels.Base;
-using access.track.ViewModels;
 using System.Text.Json.Serialization;
 using Xamarin.Forms;
 
-namespace access.track.Models.TaskManagement1
+namespace access.track.Models.Employees
 {
     /// <summary>
     /// Task tree row. Layout fields such as fontAttributes, backgroundColor, numberSpaces and

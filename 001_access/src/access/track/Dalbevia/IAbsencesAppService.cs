@@ -1,6 +1,5 @@
 using Abp.Application.Services;
 using Abp.Application.Services.Dto;
-using access.track.Core;
 using access.track.Models.Employees;
 using Microsoft.AspNetCore.Mvc;
 using System;

@@ -1,5 +1,6 @@
 using Abp.Application.Services;
 using access.track.Dalbevia.Dtos;
+using access.track.Dto;
 using access.track.Models.Common;
 using access.track.Models.Employees;
 using Microsoft.AspNetCore.Http;

@@ -1,6 +1,5 @@
 using System;
 using Abp.Application.Services.Dto;
-using access.track.MultiTenancy.Accounting.Dto;
 
 namespace access.track.Dalbevia.Dtos
 {

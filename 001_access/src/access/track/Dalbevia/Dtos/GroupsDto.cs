@@ -1,6 +1,5 @@
 using Abp.Application.Services.Dto;
 using System;
-using access.track.MultiTenancy.Accounting.Dto;
 
 namespace access.track.Dalbevia.Dtos
 {

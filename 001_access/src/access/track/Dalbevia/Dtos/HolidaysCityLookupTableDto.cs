@@ -1,4 +1,3 @@
-using access.track.MultiTenancy.Accounting.Dto;
 
 namespace access.track.Dalbevia.Dtos
 {

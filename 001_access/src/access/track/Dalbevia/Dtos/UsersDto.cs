@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Abp.Application.Services.Dto;
-using Abp.Organizations;
-using access.track.Authorization.Roles;
-using access.track.Authorization.Users;
-using access.track.MultiTenancy.Accounting.Dto;
 
 namespace access.track.Dalbevia.Dtos
 {

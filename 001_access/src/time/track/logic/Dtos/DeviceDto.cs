@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using time.track.Attributes;
-using Xamarin.Forms;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations.Schema;
 

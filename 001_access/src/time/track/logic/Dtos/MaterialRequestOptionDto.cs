@@ -1,4 +1,3 @@
-using time.track.Secondary.Interface;
 using time.track.Attributes;
 using time.track.utils.Enums;
 using System;

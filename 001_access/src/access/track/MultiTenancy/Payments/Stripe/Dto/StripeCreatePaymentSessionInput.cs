@@ -1,0 +1,9 @@
+namespace access.track.MultiTenancy.Payments.Stripe.Dto
+{
+    /// <summary>
+    /// Contract shape named by the app-service interfaces; no member is read by the app.
+    /// </summary>
+    public class StripeCreatePaymentSessionInput
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace access.track.Tenants.Dashboard.Dto
+{
+    /// <summary>
+    /// Contract shape named by the app-service interfaces; no member is read by the app.
+    /// </summary>
+    public class GetRegionalStatsOutput
+    {
+    }
+}
