@@ -1,5 +1,3 @@
-using access.track.Helpers;
-using access.track.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

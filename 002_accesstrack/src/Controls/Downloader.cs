@@ -1,5 +1,3 @@
-using Plugin.Settings;
-using Xamarin.Essentials;
 
 namespace access.track.Controls
 {

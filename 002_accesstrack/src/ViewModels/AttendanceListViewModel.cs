@@ -1,20 +1,14 @@
 using access.track.ApiClient;
 using access.track.ApiClient.Models;
 using access.track.Commands;
-using access.track.Core.Storage;
 using access.track.Core.Threading;
-using access.track.Core.UI.Collections.UdtCollection;
-using access.track.Enums;
-using access.track.Extensions;
 using access.track.Models.Employees;
 using access.track.Models.Moviments;
-using access.track.Services;
 using access.track.Services.Storage;
 using access.track.UI;
 using access.track.ViewModels.Base;
 using access.track.Views.Attendance;
 using access.track.Views.DisplayWindows;
-using Acr.UserDialogs;
 using access.track.Dalbevia;
 using MvvmHelpers;
 using NUglify.Helpers;
@@ -31,7 +25,6 @@ using Xamarin.Forms;
 using access.track.Models.Warnings;
 using access.track.Models.Common;
 using System.IO;
-using time.track.logic.ApiRequests.Terminals.EventBox;
 using access.track.Localization;
 
 namespace access.track.ViewModels

@@ -5,20 +5,15 @@ using access.track.Localization.Resources;
 using access.track.Dalbevia;
 using access.track.Models.Common;
 using access.track.Models.Employees;
-using access.track.Permissions;
 using access.track.Services;
 using access.track.Services.Account;
 using access.track.Services.Navigation;
-using access.track.Services.Network;
 using access.track.Services.Storage;
 using access.track.ViewModels.Base;
 using access.track.Views;
-using access.track.Views.Operations;
 using Acr.UserDialogs;
 using MvvmHelpers;
 using NUglify.Helpers;
-using Plugin.Geolocator.Abstractions;
-using Plugin.LatestVersion;
 using Plugin.NFC;
 using Rg.Plugins.Popup.Services;
 using System;
@@ -28,7 +23,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using time.track.logic.Dtos;
-using time.track.utils;
 using time.track.utils.Models;
 using track.Models;
 using Xamarin.Essentials;
@@ -387,7 +381,7 @@ namespace access.track.ViewModels
                     {
                         // If navigation setup throws, the main page is replaced directly on the UI
                         // thread. A toast is shown only if that also fails.
-                        await _navigationService.InitializeAsync();
+                        await _navigationService.InitializeAsync(false);
                     }
                     catch (Exception ex)
                     {
@@ -541,8 +535,8 @@ namespace access.track.ViewModels
             item.code = "0";
             item.NormalTaskView = true;
             item.OnlyNameTaskView = false;
-            item._fontAttributes = FontAttributes.None;
-            item._taskMargin = new Thickness(2, 1, 2, 1);
+            item.fontAttributes = FontAttributes.None;
+            item.taskMargin = new Thickness(2, 1, 2, 1);
             item.backgroundColor = Xamarin.Forms.Color.FromHex("#EBECEC");
             item.parentImage = new Uri("resource://access.track.UI.Assets.Images.tree_parent.png");
             TasksFather.Add(item);

@@ -1,13 +1,7 @@
 using access.track.ApiClient;
-using access.track.Authorization.Users;
-using access.track.Authorization.Users.Dto;
 using access.track.Commands;
 using access.track.Core.Threading;
 using access.track.Localization;
-using access.track.Models.Base;
-using access.track.Models.Users.Dto;
-using access.track.Services.Navigation;
-using access.track.UI;
 using access.track.Views;
 using System;
 using System.Collections.Generic;
@@ -20,15 +14,10 @@ using track.Models;
 using Xamarin.Forms;
 using access.track.Dalbevia;
 using access.track.Models.Departments;
-using access.track.Models.Moviments;
-using access.track.Services.ServicesInterfaces;
 using access.track.ViewModels.Base;
 using access.track.Services.Storage;
 using access.track.Models.Common;
 using System.Data;
-using Flurl.Util;
-using access.track;
-using Xamarin.CommunityToolkit.Extensions;
 
 namespace access.track.ViewModels
 {

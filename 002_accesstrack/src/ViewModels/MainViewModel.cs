@@ -5,25 +5,18 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using access.track.ApiClient;
 using access.track.Authorization.Users.Profile;
-using access.track.Controls;
-using access.track.Core.Dependency;
-using access.track.Core.Logging;
 using access.track.Core.Threading;
 using access.track.Extensions;
 using access.track.Localization;
 using access.track.Dalbevia;
-using access.track.Models.Employees;
 using access.track.Models.NavigationMenu;
 using access.track.ViewModels.Base;
 using access.track.Views;
 using FFImageLoading;
-using Flurl.Util;
 using MvvmHelpers;
-using Newtonsoft.Json.Linq;
 using Plugin.Media.Abstractions;
 using Rg.Plugins.Popup.Services;
 using time.track.logic.Dtos;
-using track.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -133,7 +126,7 @@ namespace access.track.ViewModels
 
             // The placeholder resource is set as Photo, and GetUserPhoto only sets PhotoUri, so
             // Photo stays on the placeholder.
-            Photo = ImageSource.FromResource(access.track.UI.Assets.AssetsHelper.ProfileImagePlaceholderNamespace, null);
+            Photo = ImageSource.FromResource(access.track.UI.Assets.AssetsHelper.ProfileImagePlaceholderNamespace, typeof(MainViewModel));
             
             //Get Picture from API
             await GetUserPhoto();

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Input;
-using access.track.Extensions;
 using access.track.Models.Calendar;
 using access.track.ViewModels.Base;
 using access.track.ViewModels.Schedules;
@@ -9,8 +8,6 @@ using access.track.Localization;
 using System.Data;
 using Xamarin.Plugin.Calendar.Models;
 using Xamarin.Forms;
-using ZXing;
-using access.track.Models.Schedules;
 
 namespace access.track.ViewModels {
     /// <summary>

@@ -1,15 +1,11 @@
 using System;
 using System.Windows.Input;
-using access.track.Extensions;
 using access.track.Models.Calendar;
 using access.track.ViewModels.Base;
 using access.track.ViewModels.Schedules;
 using access.track.Localization;
 using System.Data;
-using Xamarin.Plugin.Calendar.Models;
 using Xamarin.Forms;
-using ZXing;
-using access.track.Models.Schedules;
 using access.track.Dalbevia.Dtos;
 using Acr.UserDialogs;
 

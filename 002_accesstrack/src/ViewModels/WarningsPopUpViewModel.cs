@@ -3,7 +3,6 @@ using access.track.Dalbevia;
 using access.track.Models.Warnings;
 using access.track.Services.Permission;
 using access.track.ViewModels.Base;
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;

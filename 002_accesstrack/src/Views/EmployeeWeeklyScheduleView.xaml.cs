@@ -5,6 +5,11 @@ namespace access.track.Views
 {
     public partial class EmployeeWeeklyScheduleView : ContentPage, IXamarinView, ITransientDependency
     {
+        public EmployeeWeeklyScheduleView()
+        {
+            InitializeComponent();
+        }
+
         private DataTemplate LoadDataTemplate()
         {
             // The factory runs once for each calendar entry, so every entry gets its own labels; a

@@ -1,5 +1,4 @@
 using Abp.Dependency;
-using access.track.Models.Employees;
 using access.track.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

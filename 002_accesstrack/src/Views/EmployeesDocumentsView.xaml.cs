@@ -1,7 +1,6 @@
 using Abp.Dependency;
 using access.track.ApiClient;
 using access.track.Core.Dependency;
-using access.track.Dto;
 using access.track.Localization;
 using access.track.Localization.Resources;
 using access.track.Dalbevia;
@@ -201,6 +200,7 @@ namespace access.track.Views
             }
             finally
             {
+                DocumentsTimeDtoFileListView.IsRefreshing = false;
             }
         }
     }

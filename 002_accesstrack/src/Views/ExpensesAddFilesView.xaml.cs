@@ -9,9 +9,7 @@ using access.track.Dalbevia.Dtos;
 using access.track.Services;
 using access.track.Services.Navigation;
 using access.track.Services.Storage;
-using access.track.Shared.Helpers;
 using access.track.UI;
-using FFImageLoading.Svg.Forms;
 using Flurl.Http.Content;
 using MvvmHelpers;
 using Newtonsoft.Json;
@@ -459,7 +457,7 @@ namespace access.track.Views
                                 // continuation finishes.
                                 await _proxyFileUploadControllerService.UploadFile(content =>
                                 {
-                                    content.AddFile(fileResult.FileName, stream, fileResult.FileName, bufferLength: 4096);
+                                    content.AddFile(fileResult.FileName, stream, fileResult.FileName, bufferSize: 4096);
                                     content.AddString(nameof(UploadFileInput.FileToken), fileToken);
                                     content.AddString(nameof(UploadFileInput.FileType), fileResult.ContentType);
                                     content.AddString(nameof(UploadFileInput.FileName), fileResult.FileName);

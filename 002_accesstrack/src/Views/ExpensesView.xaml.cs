@@ -1,8 +1,6 @@
-using access.track.Core.Dependency;
 using access.track.ViewModels;
 using System;
 using System.Linq;
-using time.track.logic.Dtos;
 using Xamarin.Forms;
 
 namespace access.track.Views

@@ -1,4 +1,3 @@
-using access.track.Core.Dependency;
 using access.track.Services;
 using access.track.ViewModels;
 using Xamarin.Forms;

@@ -23,7 +23,6 @@ using access.track.Localization;
 using access.track.Localization.Resources;
 using access.track.Dalbevia;
 using access.track.Dalbevia.Dtos;
-using access.track.Models;
 using access.track.Models.Employees;
 using access.track.Models.MaterialRequest;
 using access.track.Services;

@@ -1,23 +1,12 @@
 using access.track.ApiClient;
-using access.track.ApiClient.Models;
-using access.track.Application.Shared.Employees;
 using access.track.Core.Dependency;
-using access.track.Core.Enums;
 using access.track.Core.Threading;
-using access.track.Extensions;
 using access.track.Localization;
 using access.track.Dalbevia;
-using access.track.Models.CustomModels;
-using access.track.Models.SearchPage;
-using access.track.Resources;
 using access.track.Services;
-using access.track.Services.Navigation;
 using access.track.Services.Storage;
-using access.track.Services.User;
 using Abp.Dependency;
-using Acr.UserDialogs;
 using MvvmHelpers;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using track.Models;
@@ -27,14 +16,10 @@ using System.Data.SqlTypes;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Acr.UserDialogs.UserDialogs;
 using Newtonsoft.Json;
-using access.track.Application.Shared.Departments;
-using access.track.Application.Shared.Departments.Dto;
 using access.track.Models.Departments;
 using NUglify.Helpers;
 
@@ -595,6 +580,7 @@ namespace access.track.Views
                 // Runs even if the load throws, so search and the indicator never stay disabled.
                 _isInitialized = true;
                 IsRefreshing = false;
+                employeesPicker.IsRefreshing = false;
             }
         }
 

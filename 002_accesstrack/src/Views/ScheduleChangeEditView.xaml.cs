@@ -1,47 +1,24 @@
 using Abp.Dependency;
 using access.track.ApiClient;
 using access.track.Core.Dependency;
-using access.track.Extensions;
-using access.track.Interfaces;
 using access.track.Localization;
 using access.track.Localization.Resources;
 using access.track.Services;
 using access.track.Services.Navigation;
 using access.track.Services.Storage;
-using access.track.UI.Abstractions;
-using access.track.UI.Connections;
-using access.track.UI.Controllers;
-using access.track.UI.Controls;
-using access.track.UI.Extensions;
-using access.track.UI.Models;
-using access.track.ViewModels;
 using access.track.Dalbevia;
-using access.track.ViewModels.Templates;
-using access.track.Views.Templates;
 using Acr.UserDialogs;
-using ConnectionsClient.Core.Notifcations;
-using ConnectionsClient.Core.Push;
-using FFImageLoading.Forms;
 using MvvmHelpers;
-using Plugin.LocalNotification;
-using Plugin.LocalNotification.EventArgs;
-using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Thread = System.Threading.Thread;
 using access.track.UI;
 using System.Threading.Tasks;
-using Register = access.track.Services.Register;
-using Xamarin.Plugin.Calendar.Models;
 using Xamarin.Forms;
 using time.track.logic.Dtos;
 using Device = Xamarin.Forms.Device;
-using time.track.logic.Dtos.Filter;
 using System.ComponentModel;
-using Xamarin.CommunityToolkit.Extensions;
-using access.track.Views.Common.GenericDataGridView;
 
 namespace access.track.Views
 {

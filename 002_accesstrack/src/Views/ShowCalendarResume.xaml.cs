@@ -30,6 +30,23 @@ namespace access.track.Views
 			InitializeComponent ();
 		}
 
+		/// <summary>
+		/// Shows the year summary of one employee: the view model is given the employee and year
+		/// and loads the status at once.
+		/// </summary>
+		public ShowCalendarResume (string idEmployee, int year) : this()
+		{
+			var viewModel = (ShowCalendarResumeViewModel)BindingContext;
+			viewModel.IdEmployee = idEmployee;
+			viewModel.Year = year;
+			viewModel.LoadStatusCommand.Execute(null);
+		}
+
+		private async void cancelButton_Clicked(object sender, EventArgs e)
+		{
+			await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync();
+		}
+
 		private void InitializeComponent()
 		{
 			BackgroundColor = (Color)GetStaticResource("WhiteBackColor");

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Abp.AutoMapper;
-using access.track.Dalbevia.TaskManagement;
 
 namespace access.track.Models.Employees
 {

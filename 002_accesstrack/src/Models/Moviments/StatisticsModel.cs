@@ -1,4 +1,3 @@
-using Syncfusion.SfMaps.XForms;
 using System;
 
 namespace access.track.Models.Moviments

@@ -1,10 +1,6 @@
 using Abp.AutoMapper;
 using access.track.Authorization.Users.Dto;
-using access.track.Users.Dto;
-using access.track.ViewModels.Users;
 using System.ComponentModel;
-using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.Forms;
 
 namespace access.track.Models.Users
 {

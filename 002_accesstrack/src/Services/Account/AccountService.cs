@@ -10,7 +10,6 @@ using access.track.Views;
 using Acr.UserDialogs;
 using Abp.Dependency;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Serialization;
 using System;
 using System.IO;
 using System.Net.Http;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using access.track.ViewModels;
 using access.track.Views;
 using Xamarin.Forms;
 

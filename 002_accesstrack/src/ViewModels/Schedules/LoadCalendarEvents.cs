@@ -1,26 +1,18 @@
 using Acr.UserDialogs;
 using access.track.ApiClient;
 using access.track.Core.Dependency;
-using access.track.Email.EmailManager;
 using access.track.Localization;
 using access.track.Dalbevia;
 using access.track.Dalbevia.Dtos;
 using access.track.Models.Calendar;
-using access.track.Models.Schedules;
-using access.track.Models.Users;
-using MvvmHelpers;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using Xamarin.Plugin.Calendar.Enums;
 using Xamarin.Plugin.Calendar.Models;
-using access.track.ViewModels.TaskManagement;
 
 namespace access.track.ViewModels.Schedules
 {

@@ -1,32 +1,14 @@
-using access.track.Localization;
 using MvvmHelpers;
-using System.ComponentModel.DataAnnotations;
 
 using access.track.Dalbevia;
 using access.track.Models.TaskManagement;
 using access.track.ApiClient;
-using access.track.Core.Dependency;
-using access.track.Models.Users;
 using access.track.Services.Storage;
-using Acr.UserDialogs;
-using access.track.Services.Common;
-using access.track.Services.Storage.Models;
 using access.track.ViewModels.Base;
-using access.track.ViewModels.Reminders;
-using Xamarin.CommunityToolkit.Extensions;
-using access.track.Models.TaskManagementNow;
-using access.track.Views.TaskManagement;
 using access.track.Models.Employees;
 using access.track.Models.Departments;
-using Rg.Plugins.Popup.Services;
-using access.track.Models.Schedules;
-using access.track.Dalbevia.MovimentsClassification;
 using access.track.Dalbevia.Dtos;
-using access.track.Dalbevia.TaskManagement;
 using access.track.Models.Common;
-using access.track.Dalbevia.EmployeeCheckin;
-using Xamarin.Essentials;
-using access.track.Dalbevia.ProductionOrderOperationIntermediateProgressBySector;
 
 namespace access.track.ViewModels.TaskManagement
 {   

@@ -2,18 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using access.track.Core.Dependency;
-using access.track.Localization;
 using access.track.Dalbevia;
-using access.track.Models;
-using access.track.Services.Navigation;
 using Abp.Dependency;
-using FFImageLoading.Svg.Forms;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using MvvmHelpers;
 using access.track.Models.TaskManagement;
 using System.Linq;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using access.track.Services;
 

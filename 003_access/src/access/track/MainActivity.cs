@@ -28,7 +28,6 @@ using Android.Nfc;
 using Plugin.NFC;
 using access.track.Services;
 using ZXing.Mobile;
-using ZXing.Net.Mobile.Forms.Android;
 
 namespace access.track
 {

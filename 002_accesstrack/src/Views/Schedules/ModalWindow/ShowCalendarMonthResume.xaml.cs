@@ -1,8 +1,6 @@
 using access.track.Enums;
-using access.track.Localization;
 using access.track.Utility;
 using access.track.ViewModels;
-using Rg.Plugins.Popup.Extensions;
 
 namespace access.track.Views.Schedules.ModalWindow
 {

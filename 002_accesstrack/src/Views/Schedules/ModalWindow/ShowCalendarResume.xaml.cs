@@ -1,6 +1,4 @@
-using Rg.Plugins.Popup.Extensions;
 using access.track.Enums;
-using access.track.Constants;
 using access.track.Utility;
 using access.track.ViewModels;
 using Xamarin.Forms;

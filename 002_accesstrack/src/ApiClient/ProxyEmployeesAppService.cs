@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Threading.Tasks;
+using access.track.Dalbevia;
+using access.track.Dalbevia.Dtos;
+using access.track.Dto;
+using access.track.Models.Employees;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using track.Models;
+
+namespace access.track.ApiClient
+{
+    public class ProxyEmployeesAppService : ProxyAppServiceBase, IEmployeesAppService
+    {
+        public Task<DataTable> getAllEmployees(string client) => GetAsync<DataTable>(nameof(getAllEmployees), new { client });
+        public Task<DataTable> getAllEmployeesDetails(string idUsers, string client) => GetAsync<DataTable>(nameof(getAllEmployeesDetails), new { idUsers, client });
+        public Task<DataTable> getAllEmployeesDetailsSimple(string idUsers, string client) => GetAsync<DataTable>(nameof(getAllEmployeesDetailsSimple), new { idUsers, client });
+        public Task<DataTable> getEmployeesDetailsByIdDepartment(string idUsers, string idDepartment, string client) => GetAsync<DataTable>(nameof(getEmployeesDetailsByIdDepartment), new { idUsers, idDepartment, client });
+        public Task<DataTable> getEmployeesDetailsByIdDepartmentSimple(string idUsers, string idDepartment, string client) => GetAsync<DataTable>(nameof(getEmployeesDetailsByIdDepartmentSimple), new { idUsers, idDepartment, client });
+        public Task<EmployeesListModel> getEmployeeByNumberOrCardNumber(string number, string client) => GetAsync<EmployeesListModel>(nameof(getEmployeeByNumberOrCardNumber), new { number, client });
+        public Task<string> addOrUpdateEmployeeSimple(bool enable, bool insert, string idEmployee, int number, string name, int gender, int deficiency, DateTime dateBirth, string idDepartment, string fiscalNumber, string identityTicket, string nationality, string address, string postalCode, string companyMobilePhone, string companyEmail, string minWeekHours, int maritalStat, DateTime joinDate, string daysOfVacations, string rhNumber, string client) => PostAsync<string>(nameof(addOrUpdateEmployeeSimple), new { enable, insert, idEmployee, number, name, gender, deficiency, dateBirth, idDepartment, fiscalNumber, identityTicket, nationality, address, postalCode, companyMobilePhone, companyEmail, minWeekHours, maritalStat, joinDate, daysOfVacations, rhNumber, client });
+        public Task<int> getEmployeeLastNumber(string client) => GetAsync<int>(nameof(getEmployeeLastNumber), new { client });
+        public Task<int> updateEmployeeEnable(string idEmployee, bool enable, string client) => PostAsync<int>(nameof(updateEmployeeEnable), new { idEmployee, enable, client });
+        public Task<int> updateEmployeeEnableByNumber(string number, bool enable, string client) => PostAsync<int>(nameof(updateEmployeeEnableByNumber), new { number, enable, client });
+        public Task<DataTable> getEmployeeFromIdEmployee(string idEmployee, string client) => GetAsync<DataTable>(nameof(getEmployeeFromIdEmployee), new { idEmployee, client });
+        public Task<DataTable> getEmployeeFromNumber(int number, string client, bool decrypt) => GetAsync<DataTable>(nameof(getEmployeeFromNumber), new { number, client, decrypt });
+        public Task<DataTable> getEmployeeRfidCards(string idEmployee) => GetAsync<DataTable>(nameof(getEmployeeRfidCards), new { idEmployee });
+        public Task<DataTable> getEmployeeFromCardNumber(string number) => GetAsync<DataTable>(nameof(getEmployeeFromCardNumber), new { number });
+        public Task<DataTable> getEmployeeFromCardNumberClient(string number, string client) => GetAsync<DataTable>(nameof(getEmployeeFromCardNumberClient), new { number, client });
+        public Task<DataTable> getEmployeeFromCardNumberWithUserClient(string number, string client) => GetAsync<DataTable>(nameof(getEmployeeFromCardNumberWithUserClient), new { number, client });
+        public Task<int> addEmployeeRfidCards(string idEmployee, string number, bool active) => PostAsync<int>(nameof(addEmployeeRfidCards), new { idEmployee, number, active });
+        public Task<int> addEmployeeRfidCardCredential(string idEmployee, string fc, string id, bool active) => PostAsync<int>(nameof(addEmployeeRfidCardCredential), new { idEmployee, fc, id, active });
+        public Task<int> updateEmployeeRfidCard(string idRfidCard, uint number, bool active) => PostAsync<int>(nameof(updateEmployeeRfidCard), new { idRfidCard, number, active });
+        public Task<int> delEmployeeRfidCard(string idRfidCard) => PostAsync<int>(nameof(delEmployeeRfidCard), new { idRfidCard });
+        public Task<uint> getEmployeeRfidCardNumber(string idEmployee) => GetAsync<uint>(nameof(getEmployeeRfidCardNumber), new { idEmployee });
+        public Task<string> addPlate(string plate, string idEmployee) => PostAsync<string>(nameof(addPlate), new { plate, idEmployee });
+        public Task<DataTable> getPlateInformation(string plate) => GetAsync<DataTable>(nameof(getPlateInformation), new { plate });
+        public Task<DataTable> getEmployeePlate(string plate) => GetAsync<DataTable>(nameof(getEmployeePlate), new { plate });
+        public Task<DataTable> getPlateOfEmployee(string idEmployees) => GetAsync<DataTable>(nameof(getPlateOfEmployee), new { idEmployees });
+        public Task<int> deletePlateId(string idPlates) => PostAsync<int>(nameof(deletePlateId), new { idPlates });
+        public Task<int> deletePlate(string idEmployee) => PostAsync<int>(nameof(deletePlate), new { idEmployee });
+        public Task<string> updatePlate(string plate, string idEmployee, string idPlates) => PostAsync<string>(nameof(updatePlate), new { plate, idEmployee, idPlates });
+        public Task<DataTable> getUsersWithCardNumber(string cardNumber) => GetAsync<DataTable>(nameof(getUsersWithCardNumber), new { cardNumber });
+        public Task<int> addCard(string cardNumber) => PostAsync<int>(nameof(addCard), new { cardNumber });
+        public Task<int> deleteCard(string cardNumber) => PostAsync<int>(nameof(deleteCard), new { cardNumber });
+        public Task<int> updateCard(string cardNumber, string newCardNumber) => PostAsync<int>(nameof(updateCard), new { cardNumber, newCardNumber });
+        public Task<int> activateCardInAccessZone(string card, string code) => PostAsync<int>(nameof(activateCardInAccessZone), new { card, code });
+        public Task<int> disableCardInAccessZone(string card, string code) => PostAsync<int>(nameof(disableCardInAccessZone), new { card, code });
+        public Task<int> activateCardInAccessZoneByEmployee(string card, string code) => PostAsync<int>(nameof(activateCardInAccessZoneByEmployee), new { card, code });
+        public Task<int> disableCardInAccessZoneByEmployee(string card, string code) => PostAsync<int>(nameof(disableCardInAccessZoneByEmployee), new { card, code });
+        public Task<DataTable> getAllTaskManagement(string listCostCenter, bool showDisable, string idUser, string client, string idEmployee) => GetAsync<DataTable>(nameof(getAllTaskManagement), new { listCostCenter, showDisable, idUser, client, idEmployee });
+        public Task<DataTable> getAllTaskManagementWithZone(string listCostCenter, bool showDisable, string idUser, string idEmployee, string latitude, string longitude, string client) => GetAsync<DataTable>(nameof(getAllTaskManagementWithZone), new { listCostCenter, showDisable, idUser, idEmployee, latitude, longitude, client });
+        public Task<TaskManagementModelResultDto> getAllTaskManagementWithZoneTree(string listCostCenter, bool showDisable, string idUser, string idEmployee, string latitude, string longitude, string client) => GetAsync<TaskManagementModelResultDto>(nameof(getAllTaskManagementWithZoneTree), new { listCostCenter, showDisable, idUser, idEmployee, latitude, longitude, client });
+        public Task<string> getActualEmployeeTaskByZone(string idEmployee, string latitude, string longitude, string client) => GetAsync<string>(nameof(getActualEmployeeTaskByZone), new { idEmployee, latitude, longitude, client });
+        public Task<DataTable> getTaskManagementByCode(string code, string client) => GetAsync<DataTable>(nameof(getTaskManagementByCode), new { code, client });
+        public Task<DataTable> GetEmployeeSchedule(string idEmployee, DateTime date, string client) => GetAsync<DataTable>(nameof(GetEmployeeSchedule), new { idEmployee, date, client });
+        public Task<DataTable> GetSchedulesBreaks(string idSchedule, string client) => GetAsync<DataTable>(nameof(GetSchedulesBreaks), new { idSchedule, client });
+        public Task<DataTable> GetEmployeesParameters(string idEmployee, string client) => GetAsync<DataTable>(nameof(GetEmployeesParameters), new { idEmployee, client });
+        public Task<int> DeleteMaterialRequestFiles(string idMaterialRequest, string client) => PostAsync<int>(nameof(DeleteMaterialRequestFiles), new { idMaterialRequest, client });
+        public Task<int> AddMaterialRequestFiles(string fileName, byte[] fileBytes, string idMaterialRequest, string client) => PostAsync<int>(nameof(AddMaterialRequestFiles), fileBytes, new { fileName, idMaterialRequest, client });
+        public Task<string> AddMaterialRequest(string idEmployees, string description, int status, string filesPath, string message, string idMaterialRequestOptions, string size, string quantity, string client) => PostAsync<string>(nameof(AddMaterialRequest), new { idEmployees, description, status, filesPath, message, idMaterialRequestOptions, size, quantity, client });
+        public Task<int> UpdateMaterialRequest(string idMaterialRequest, string idEmployees, string description, int status, string files, string idMaterialRequestOptions, string size, string quantity, string client) => PostAsync<int>(nameof(UpdateMaterialRequest), new { idMaterialRequest, idEmployees, description, status, files, idMaterialRequestOptions, size, quantity, client });
+        public Task<int> UpdateMaterialRequestStatus(string idMaterialRequest, int status, string client) => PostAsync<int>(nameof(UpdateMaterialRequestStatus), new { idMaterialRequest, status, client });
+        public Task<DataTable> GetMaterialRequest(string idMaterialRequest, string client) => GetAsync<DataTable>(nameof(GetMaterialRequest), new { idMaterialRequest, client });
+        public Task<DataTable> GetMaterialRequestAll(string client) => GetAsync<DataTable>(nameof(GetMaterialRequestAll), new { client });
+        public Task<DataTable> GetMaterialRequestByEmployees(string listEmployees, DateTime startDate, DateTime endDate, int option, string client) => GetAsync<DataTable>(nameof(GetMaterialRequestByEmployees), new { listEmployees, startDate, endDate, option, client });
+        public Task<DataTable> GetMaterialRequestFiles(string idMaterialRequest, string client) => GetAsync<DataTable>(nameof(GetMaterialRequestFiles), new { idMaterialRequest, client });
+        public Task<DataTable> GetMaterialRequestMessages(string idMaterialRequest, string client) => GetAsync<DataTable>(nameof(GetMaterialRequestMessages), new { idMaterialRequest, client });
+        public Task<int> AddMaterialRequestMessages(string idMaterialRequest, string idEmployees, string message, string client) => PostAsync<int>(nameof(AddMaterialRequestMessages), new { idMaterialRequest, idEmployees, message, client });
+        public Task<DataTable> GetMaterialRequestByUser(string idUser, DateTime startDate, DateTime endDate, int option, string client) => GetAsync<DataTable>(nameof(GetMaterialRequestByUser), new { idUser, startDate, endDate, option, client });
+        public Task<FileDto> GetMaterialRequestFileById(string idMaterialRequestFile, string client) => GetAsync<FileDto>(nameof(GetMaterialRequestFileById), new { idMaterialRequestFile, client });
+        public Task<DataTable> getEmployeeFromRHNumber(string number, string client, bool decrypt) => GetAsync<DataTable>(nameof(getEmployeeFromRHNumber), new { number, client, decrypt });
+        public Task<List<DocumentsTimeDto>> GetEmployeeDocuments(string idEmployee, string loggedEmployee, string idDocumentType, string client) => GetAsync<List<DocumentsTimeDto>>(nameof(GetEmployeeDocuments), new { idEmployee, loggedEmployee, idDocumentType, client });
+        public Task<FileDto> GetEmployeeDocumentsById(string idDocuments, string client) => GetAsync<FileDto>(nameof(GetEmployeeDocumentsById), new { idDocuments, client });
+        public async Task<ActionResult> AddEmployeeDocuments(IFormFile formFile, string idEmployee, DateTime expirationDate, string fileName, string idDocumentsType, string client) => new OkObjectResult(await ApiClient.PostMultipartAsync<object>(GetEndpoint(nameof(AddEmployeeDocuments)), content => content.AddFile(nameof(formFile), formFile.OpenReadStream(), formFile.FileName), new { idEmployee, expirationDate, fileName, idDocumentsType, client }));
+        public Task<int> UpdateEmployeeDocuments(string idDocument, DateTime expirationDate, string idDocumentsType, string client) => PostAsync<int>(nameof(UpdateEmployeeDocuments), new { idDocument, expirationDate, idDocumentsType, client });
+        public Task<int> DelEmployeeDocuments(string idDocument, string client) => PostAsync<int>(nameof(DelEmployeeDocuments), new { idDocument, client });
+        public Task<EmployeesListModel> GetEmployeeById(string idEmployee, string client) => GetAsync<EmployeesListModel>(nameof(GetEmployeeById), new { idEmployee, client });
+        public Task<List<DocumentsTypeDto>> GetAllDocumentsType(string idDocumentType, string client) => GetAsync<List<DocumentsTypeDto>>(nameof(GetAllDocumentsType), new { idDocumentType, client });
+        public Task<string> GetAllHoursPackageFiltrerByIdEmployeeAndDate(string idEmployee, string client) => GetAsync<string>(nameof(GetAllHoursPackageFiltrerByIdEmployeeAndDate), new { idEmployee, client });
+        public Task<List<MaterialRequestOptions>> GetAllMaterialRequestOptions(string client) => GetAsync<List<MaterialRequestOptions>>(nameof(GetAllMaterialRequestOptions), new { client });
+        public Task<List<EmployeeResult>> GetEmployeeResult(string client, Guid idUser) => GetAsync<List<EmployeeResult>>(nameof(GetEmployeeResult), new { client, idUser });
+    }
+}

@@ -1,0 +1,9 @@
+namespace access.track.Authorization.Users.Dto
+{
+    /// <summary>
+    /// The user part of CreateOrUpdateUserInput; the app sets no field of it.
+    /// </summary>
+    public class UserEditDto
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Abp.Application.Services.Dto;
+
+namespace access.track.Organizations.Dto
+{
+    public class OrganizationUnitDto : EntityDto<long>
+    {
+    }
+}

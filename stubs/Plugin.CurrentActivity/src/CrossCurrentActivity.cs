@@ -1,0 +1,26 @@
+// Stand-in for Plugin.CurrentActivity: holds the activity the app is showing, as the activity
+// and the application's lifecycle callbacks report it.
+using Android.App;
+using Android.OS;
+
+namespace Plugin.CurrentActivity
+{
+    public interface ICurrentActivity
+    {
+        Activity Activity { get; set; }
+
+        void Init(Activity activity, Bundle bundle);
+    }
+
+    public static class CrossCurrentActivity
+    {
+        public static ICurrentActivity Current { get; } = new CurrentActivityImplementation();
+    }
+
+    internal sealed class CurrentActivityImplementation : ICurrentActivity
+    {
+        public Activity Activity { get; set; }
+
+        public void Init(Activity activity, Bundle bundle) => Activity = activity;
+    }
+}

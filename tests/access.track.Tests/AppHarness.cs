@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using access.track.ApiClient;
+using access.track.Core.Dependency;
+using access.track.Services.Account;
+using access.track.ViewModels;
+using access.track.Views;
+using Android.Host;
+using Rg.Plugins.Popup.Services;
+using Server;
+using Xamarin.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace access.track.Tests
+{
+    [CollectionDefinition(Name)]
+    public class AppCollection : ICollectionFixture<AppHarness>
+    {
+        public const string Name = "app";
+    }
+
+    /// <summary>
+    /// The program as the host starts it (AndroidHost: MainApplication, MainActivity OnCreate, OnStart,
+    /// OnResume on its main thread) against an in-process server on 127.0.0.1 and a fresh data folder.
+    /// Forms and ABP state is per process, so one instance serves the whole test run.
+    /// </summary>
+    public sealed class AppHarness : IDisposable
+    {
+        public ServerHost Server { get; }
+
+        public AppHarness()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            Server = ServerHost.Start(port);
+            DeviceSettings.DataFolder = Path.Combine(Path.GetTempPath(), "access.track.tests", Guid.NewGuid().ToString("N"));
+            ApiUrlConfig.BaseUrl = Server.BaseUrl;
+
+            var thread = new Thread(() => AndroidHost.Program.Run()) { IsBackground = true, Name = "main" };
+            thread.Start();
+
+            WaitForPage<LoginView>().GetAwaiter().GetResult();
+        }
+
+        /// <summary>Runs func on the app's main thread and completes when its task does.</summary>
+        public Task Run(Func<Task> func) => Get(async () => { await func(); return true; });
+
+        public Task<T> Get<T>(Func<T> func) => Get(() => Task.FromResult(func()));
+
+        public Task<T> Get<T>(Func<Task<T>> func)
+        {
+            var done = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                try
+                {
+                    done.SetResult(await func());
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task;
+        }
+
+        /// <summary>The pages shown now: the main page, its current page and, in the main page, the Detail's.</summary>
+        public IEnumerable<Page> CurrentPages()
+        {
+            var page = Application.Current?.MainPage;
+            while (page != null)
+            {
+                yield return page;
+                page = page is NavigationPage navigationPage ? navigationPage.CurrentPage
+                    : page is MasterDetailPage masterDetailPage ? masterDetailPage.Detail
+                    : null;
+            }
+        }
+
+        public async Task WaitUntil(Func<bool> condition, string what = "condition")
+        {
+            var end = DateTime.UtcNow.AddSeconds(30);
+            while (!await Get(condition))
+            {
+                if (DateTime.UtcNow > end)
+                {
+                    throw new TimeoutException($"{what} not met; shown: {string.Join(" > ", await Get(() => CurrentPages().Select(p => p.GetType().Name).ToList()))}");
+                }
+                await Task.Delay(50);
+            }
+        }
+
+        public async Task<T> WaitForPage<T>() where T : Page
+        {
+            await WaitUntil(() => CurrentPages().OfType<T>().Any(), typeof(T).Name);
+            return await Get(() => CurrentPages().OfType<T>().First());
+        }
+
+        /// <summary>A main page other than the given one, once its menu is built.</summary>
+        public async Task<MainViewModel> WaitForNewMain(MainViewModel previous = null)
+        {
+            await WaitUntil(() => CurrentPages().OfType<MainView>().Any(p => p.BindingContext != previous && ((MainViewModel)p.BindingContext).MenuItems != null), nameof(MainView));
+            return await Get(() => (MainViewModel)CurrentPages().OfType<MainView>().First().BindingContext);
+        }
+
+        /// <summary>A fresh login page: popups closed, the session logged out.</summary>
+        public async Task<LoginView> AtLoginPage()
+        {
+            await Run(async () =>
+            {
+                if (PopupNavigation.Instance.PopupStack.Count > 0)
+                {
+                    await PopupNavigation.Instance.PopAllAsync();
+                }
+                await DependencyResolver.Resolve<IAccountService>().LogoutAsync();
+            });
+            return await WaitForPage<LoginView>();
+        }
+
+        /// <summary>Logs in through the login page and returns the main page's view model.</summary>
+        public async Task<MainViewModel> LoginAs(string user, string password, string client = "DEMO")
+        {
+            var login = (LoginViewModel)(await AtLoginPage()).BindingContext;
+            await Run(() =>
+            {
+                login.UserName = user;
+                login.Password = password;
+                login.Client = client;
+                return ((Core.Threading.AsyncCommand)login.LoginCommand).ExecuteAsync();
+            });
+            return await WaitForNewMain();
+        }
+
+        /// <summary>The host's screen (its standard output lines) since a mark.</summary>
+        public int ScreenMark() => Screen.Lines.Count;
+
+        public IEnumerable<string> ScreenSince(int mark) => Screen.Lines.Skip(mark);
+
+        public Task WaitForScreen(int mark, Func<string, bool> line) => WaitUntil(() => ScreenSince(mark).Any(line), "screen line");
+
+        public void Dispose()
+        {
+            Server.Dispose();
+        }
+    }
+}
