@@ -98,7 +98,7 @@ namespace access.track.ViewModels
         public Command SelectAllMovimentsCommand
         {
             get { return selectAllMovimentsCommand; }
-            protected set { selectAllMovimentsCommand = value; }
+            protected set { selectAllMovimentsCommand = value; RaisePropertyChanged(() => SelectAllMovimentsCommand); }
         }
         #endregion SelectAllMovimentsCommand
 
@@ -106,7 +106,7 @@ namespace access.track.ViewModels
         public Command SortAllMovimentsCommand
         {
             get { return sortAllMovimentsCommand; }
-            protected set { sortAllMovimentsCommand = value; }
+            protected set { sortAllMovimentsCommand = value; RaisePropertyChanged(() => SortAllMovimentsCommand); }
         }
         #endregion SortAllMovimentsCommand
 
@@ -115,7 +115,7 @@ namespace access.track.ViewModels
         public Command CleanFilterCommand
         {
             get { return cleanFilterCommand; }
-            protected set { cleanFilterCommand = value; }
+            protected set { cleanFilterCommand = value; RaisePropertyChanged(() => CleanFilterCommand); }
         }
 
         #endregion CleanFilterCommand
@@ -296,7 +296,7 @@ namespace access.track.ViewModels
             // Moviments.Clear().
             Moviments = new ObservableRangeCollection<MovimentsListModel>();
 
-
+            await LoadEmployeeAsync(_accessTokenManager.ResultLogin.UserDto.IdUsers.ToString());
             await ApplyFilterMoviments();
 
             // Set only after the first load, so SelectedEmployeesListPicker changes made before

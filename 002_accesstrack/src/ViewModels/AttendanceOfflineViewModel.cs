@@ -203,6 +203,7 @@ namespace access.track.ViewModels
                         await InitializeNFCAsync();
                         await InitializeLocationAsync();
                         UpdateEmployeesLabel();
+                        await LoadTaskComboBoxAsync();
                         isInitialized = true;
                     }
                     catch (Exception ex)

@@ -102,7 +102,7 @@ namespace access.track.ViewModels
 
         private ObservableRangeCollection<MovimentsListModel> _moviments = new ObservableRangeCollection<MovimentsListModel>();
 
-        public ObservableRangeCollection<MovimentsListModel> Moviments { get; set; }
+        public ObservableRangeCollection<MovimentsListModel> Moviments { get => _moviments; set { _moviments = value; RaisePropertyChanged(() => Moviments); } }
 
         private List<DocumentsModel> _documents { get; set; } = new List<DocumentsModel>();
         #endregion

@@ -1,9 +1,11 @@
 namespace time.track.logic.Dtos
 {
     /// <summary>
-    /// Contract shape named by the app-service interfaces; no member is read by the app.
+    /// An expense as the expense list shows it: the expense with its employee's and type's names.
     /// </summary>
-    public class ExpenseWithApprovalsDto
+    public class ExpenseWithApprovalsDto : ExpenseDto
     {
+        public string EmployeeName { get; set; }
+        public string ExpenseTypeName { get; set; }
     }
 }
