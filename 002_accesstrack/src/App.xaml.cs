@@ -46,7 +46,8 @@ namespace access.track
 
         /// <summary>
         /// Closes the popups and, in the canteen or task-management mode, goes back to the mode's
-        /// login page. Nothing happens while the file picker is open.
+        /// login page; in normal mode the detail goes back to its root. Nothing happens while the
+        /// file picker is open.
         /// </summary>
         public static async Task BackPageOnInactivity()
         {
@@ -70,6 +71,10 @@ namespace access.track
             else if (application?.TaskManagementMode == true)
             {
                 await navigationService.SetDetailPageAsync(typeof(LoginTaskManagementView));
+            }
+            else if ((Current?.MainPage as MasterDetailPage ?? (Current?.MainPage as NavigationPage)?.RootPage as MasterDetailPage)?.Detail is NavigationPage detail)
+            {
+                await detail.PopToRootAsync();
             }
         }
 

@@ -49,6 +49,7 @@ namespace access.track.Tests
 
             var thread = new Thread(() => AndroidHost.Program.Run()) { IsBackground = true, Name = "main" };
             thread.Start();
+            SpinWait.SpinUntil(() => Application.Current != null);
 
             WaitForPage<LoginView>().GetAwaiter().GetResult();
         }

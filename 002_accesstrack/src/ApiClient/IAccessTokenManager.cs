@@ -15,7 +15,7 @@ namespace access.track.ApiClient
 
         FilteredResults FilterResults { get; set; }
 
-        EmployeeModel EmployeeInformationForTaskManagement { get; }
+        EmployeeModel EmployeeInformationForTaskManagement { get; set; }
 
         CultureInfo CurrentCulture { get; set; }
 

@@ -675,7 +675,6 @@ namespace access.track.ViewModels
 
                 AbsencesAddFilesView popUpPage = new AbsencesAddFilesView(_proxyFileUploadControllerService,
                     _reasons, SelectedAbsence);
-                popUpPage.Disappearing += (s, e) => FilterMovimentsCommand.Execute(null);
                 await PopupNavigation.Instance.PushAsync(popUpPage, true);
             }
             catch (Exception ex)
@@ -697,7 +696,6 @@ namespace access.track.ViewModels
                 }
 
                 AbsencesAddFilesView popUpPage = new AbsencesAddFilesView(_proxyFileUploadControllerService, _reasons);
-                popUpPage.Disappearing += (s, e) => FilterMovimentsCommand.Execute(null);
                 await PopupNavigation.Instance.PushAsync(popUpPage, true);
             }
             catch (Exception ex)

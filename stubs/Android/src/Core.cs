@@ -101,6 +101,7 @@ namespace Android.Content
 
     public partial class Intent : Java.Lang.Object
     {
+        public const string ActionMain = "android.intent.action.MAIN";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
 
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
@@ -234,10 +235,6 @@ namespace Android.Content.Res
 
     public class Configuration : Java.Lang.Object
     {
-        public Configuration() { }
-
-        public Configuration(Configuration o) { UiMode = o.UiMode; }
-
         public UiMode UiMode { get; set; }
     }
 
@@ -295,11 +292,7 @@ namespace Android.OS
             this.callback = callback;
         }
 
-        public Looper Looper => looper;
-
         public bool Post(Action action) => looper.Enqueue(action, TimeSpan.Zero);
-
-        public bool PostDelayed(Action action, long delayMillis) => looper.Enqueue(action, TimeSpan.FromMilliseconds(delayMillis));
 
         public interface ICallback
         {
@@ -339,8 +332,6 @@ namespace Android.App
     {
         readonly Android.Views.Window window = new Android.Views.Window();
 
-        internal int ThemeResId { get; private set; }
-
         internal bool IsResumed { get; set; }
 
         public Android.App.Application Application { get; internal set; }
@@ -377,7 +368,8 @@ namespace Android.App
 
         public virtual void OnUserInteraction() { }
 
-        public virtual void SetTheme(int resid) { ThemeResId = resid; }
+        // Nothing is drawn here, so the theme changes nothing on the screen.
+        public virtual void SetTheme(int resid) { }
 
         public void RunOnUiThread(Action action)
         {
@@ -580,8 +572,6 @@ namespace Android.Graphics
         public Color(int argb) { this.argb = argb; }
 
         public static Color Red => new Color(unchecked((int)0xFFFF0000));
-
-        public int ToArgb() => argb;
 
         public static implicit operator int(Color color) => color.argb;
     }

@@ -72,11 +72,6 @@ namespace Android.Nfc
             this.records = new[] { record }.Concat(records).ToArray();
         }
 
-        public NdefMessage(NdefRecord[] records)
-        {
-            this.records = records.ToArray();
-        }
-
         public NdefRecord[] GetRecords() => records.ToArray();
     }
 
@@ -87,22 +82,18 @@ namespace Android.Nfc
         public static byte[] RtdText => new byte[] { 0x54 };
 
         readonly byte[] type;
-        readonly byte[] id;
         readonly byte[] payload;
 
         public NdefRecord(short tnf, byte[] type, byte[] id, byte[] payload)
         {
             Tnf = tnf;
             this.type = type ?? new byte[0];
-            this.id = id ?? new byte[0];
             this.payload = payload ?? new byte[0];
         }
 
         public short Tnf { get; }
 
         public byte[] GetTypeInfo() => type.ToArray();
-
-        public byte[] GetId() => id.ToArray();
 
         public byte[] GetPayload() => payload.ToArray();
 
@@ -120,27 +111,20 @@ namespace Android.Nfc
         }
     }
 
-    // A tag as the system hands it over: its id, its technologies and, for an NDEF tag, the message
-    // read from it.
+    // A tag as the system hands it over: its id and, for an NDEF tag, the message read from it.
     public sealed partial class Tag : Java.Lang.Object, IParcelable
     {
         readonly byte[] id;
-        readonly string[] techList;
 
         public Tag(byte[] id, NdefMessage ndefMessage)
         {
             this.id = id.ToArray();
             NdefMessage = ndefMessage;
-            techList = ndefMessage != null
-                ? new[] { "android.nfc.tech.NfcA", "android.nfc.tech.Ndef" }
-                : new[] { "android.nfc.tech.NfcA" };
         }
 
         internal NdefMessage NdefMessage { get; }
 
         public byte[] GetId() => id.ToArray();
-
-        public string[] GetTechList() => techList.ToArray();
     }
 }
 
@@ -148,16 +132,10 @@ namespace Android.Nfc.Tech
 {
     public sealed partial class Ndef : Java.Lang.Object
     {
-        readonly Tag tag;
-
-        Ndef(Tag tag) { this.tag = tag; }
+        Ndef() { }
 
         // Null when the tag holds no NDEF data.
-        public static Ndef Get(Tag tag) => tag.NdefMessage != null ? new Ndef(tag) : null;
-
-        public Tag Tag => tag;
-
-        public NdefMessage CachedNdefMessage => tag.NdefMessage;
+        public static Ndef Get(Tag tag) => tag.NdefMessage != null ? new Ndef() : null;
     }
 
     public sealed class NfcA : Java.Lang.Object { }

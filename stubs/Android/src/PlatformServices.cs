@@ -198,48 +198,93 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    // What Android's renderers do when pages are shown and hidden: Appearing for the page on top once the
-    // activity is resumed, Disappearing for the page it replaces or covers; each page that appears is a line
-    // on the screen (type and title).
+    // What Android's renderers do: every page and view in the application gets its (here headless) platform
+    // view, and the pages on screen get Appearing once the activity is resumed: the top modal page or the
+    // main page, down through the current page of navigation and tabbed pages and the flyout and detail of
+    // flyout pages. Pages that leave the screen get Disappearing. Each page that appears is a line on the
+    // screen (type and title).
     sealed class PageScreen
     {
         readonly Application application;
+        readonly HashSet<Element> hooked = new HashSet<Element>();
+        List<Page> onScreen = new List<Page>();
         bool shown;
 
         public PageScreen(Application application)
         {
             this.application = application;
             application.PageAppearing += (sender, page) => Screen.Show($"page: {page.GetType().Name} \"{page.Title}\"");
-            application.PropertyChanging += (sender, e) =>
-            {
-                if (shown && e.PropertyName == nameof(Application.MainPage)) Top?.SendDisappearing();
-            };
             application.PropertyChanged += (sender, e) =>
             {
-                if (shown && e.PropertyName == nameof(Application.MainPage)) Top?.SendAppearing();
+                if (e.PropertyName == nameof(Application.MainPage)) Refresh();
             };
-            application.ModalPushing += (sender, e) =>
-            {
-                if (shown) Top?.SendDisappearing();
-            };
-            application.ModalPushed += (sender, e) =>
-            {
-                if (shown) e.Modal.SendAppearing();
-            };
-            application.ModalPopped += (sender, e) =>
-            {
-                if (!shown) return;
-                e.Modal.SendDisappearing();
-                Top?.SendAppearing();
-            };
+            application.ModalPushed += (sender, e) => Refresh();
+            application.ModalPopped += (sender, e) => Refresh();
+            Attach(application);
         }
-
-        Page Top => application.MainPage?.Navigation.ModalStack.LastOrDefault() ?? application.MainPage;
 
         public void Show()
         {
             shown = true;
-            Top?.SendAppearing();
+            Refresh();
+        }
+
+        void Attach(Element element)
+        {
+            if (!hooked.Add(element)) return;
+            if (element is VisualElement visual) visual.IsPlatformEnabled = true;
+            element.ChildAdded += (sender, e) => Attach(e.Element);
+            switch (element)
+            {
+                case NavigationPage navigation:
+                    navigation.Pushed += (sender, e) => Refresh();
+                    navigation.Popped += (sender, e) => Refresh();
+                    navigation.PoppedToRoot += (sender, e) => Refresh();
+                    break;
+                case FlyoutPage flyout:
+                    flyout.PropertyChanged += (sender, e) =>
+                    {
+                        if (e.PropertyName == nameof(FlyoutPage.Detail) || e.PropertyName == nameof(FlyoutPage.Flyout)) Refresh();
+                    };
+                    break;
+                case MultiPage<Page> multi:
+                    multi.CurrentPageChanged += (sender, e) => Refresh();
+                    break;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList()) Attach(child);
+        }
+
+        void Refresh()
+        {
+            if (!shown) return;
+            var now = new List<Page>();
+            Collect(application.MainPage?.Navigation.ModalStack.LastOrDefault() ?? application.MainPage, now);
+            foreach (var page in onScreen.Where(p => !now.Contains(p)).Reverse()) page.SendDisappearing();
+            onScreen = now;
+            foreach (var page in now)
+            {
+                Attach(page);
+                page.SendAppearing();
+            }
+        }
+
+        static void Collect(Page page, List<Page> pages)
+        {
+            if (page == null) return;
+            pages.Add(page);
+            switch (page)
+            {
+                case NavigationPage navigation:
+                    Collect(navigation.CurrentPage, pages);
+                    break;
+                case FlyoutPage flyout:
+                    Collect(flyout.Flyout, pages);
+                    Collect(flyout.Detail, pages);
+                    break;
+                case MultiPage<Page> multi:
+                    Collect(multi.CurrentPage, pages);
+                    break;
+            }
         }
     }
 }

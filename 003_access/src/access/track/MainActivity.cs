@@ -5,11 +5,9 @@ using Android.App;
 using Android.Nfc.Tech;
 using Android.Content;
 using Android.Content.PM;
-using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
-using Android.Widget;
 using AndroidX.AppCompat.App;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -22,7 +20,6 @@ using access.track.Core.Exception;
 using Rg.Plugins.Popup;
 using Plugin.LocalNotification;
 using Plugin.LocalNotification.AndroidOption;
-using Android.Locations;
 using Android;
 using Android.Nfc;
 using Plugin.NFC;
@@ -243,6 +240,7 @@ namespace access.track
             MobileBarcodeScanner.Initialize(Application);
             ZXing.Net.Mobile.Forms.Android.Platform.Init();
 
+            Abp.AbpBootstrapper.Create<trackXamarinAndroidModule>().Initialize();
             RunOnUiThread(() =>
             {
                 LoadApplication(new App());

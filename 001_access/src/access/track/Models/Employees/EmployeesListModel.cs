@@ -1,9 +1,11 @@
+using track.Models;
+
 namespace access.track.Models.Employees
 {
     /// <summary>
-    /// An employee's card details, as text.
+    /// An employee's card details, as text; also an EmployeeResult, as the detail page takes it.
     /// </summary>
-    public class EmployeesListModel
+    public class EmployeesListModel : EmployeeResult
     {
         public string idEmployees { get; set; }
         public string name { get; set; }

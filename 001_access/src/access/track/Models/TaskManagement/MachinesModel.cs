@@ -1,9 +1,11 @@
 namespace access.track.Models.TaskManagement
 {
     /// <summary>
-    /// Contract shape named by the app-service interfaces; no member is read by the app.
+    /// A machine of a sector: the task-management page lists them and starts a task on one.
     /// </summary>
     public class MachinesModel
     {
+        public string idMachines { get; set; }
+        public string name { get; set; }
     }
 }

@@ -1,0 +1,147 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using access.track.ApiClient;
+using access.track.Core.Threading;
+using access.track.Localization;
+using access.track.Localization.Resources;
+using access.track.Models.Common;
+using access.track.ViewModels;
+using access.track.Views;
+using Android.Host;
+using Rg.Plugins.Popup.Services;
+using Server;
+using Xamarin.Forms;
+using Xunit;
+
+namespace access.track.Tests
+{
+    [Collection(AppCollection.Name)]
+    public class AttendanceTests
+    {
+        private static readonly Guid Maria = Guid.Parse("8521fcfc-7d49-4167-85c6-a4c3f9ee37cd");
+        private readonly AppHarness _app;
+
+        public AttendanceTests(AppHarness app)
+        {
+            _app = app;
+            DeviceContent.Position = "38.7223,-9.1393";
+        }
+
+        private Store Store => _app.Server.Store;
+
+        [Fact]
+        public async Task ClockInAndOutAreStoredWithTypeDateAndPosition()
+        {
+            var vm = await Open<AttendanceView, AttendanceViewModel>(await _app.LoginAs("maria", "maria123"));
+            var before = DateTime.Now;
+
+            await Run(vm.SendMovimentInWorkCommand);
+            await Run(vm.SendMovimentOutWorkCommand);
+
+            var made = Made(Maria, before);
+            Assert.Equal(new[] { StaticOidsTimetrack.oidMovimentsTypeEntryWork, StaticOidsTimetrack.oidMovimentsTypeExitWork }, made.Select(m => m.MovimentType.ToString()));
+            Assert.All(made, m => Assert.Equal(("38.7223", "-9.1393", false), (m.Latitude, m.Longitude, m.Offline)));
+            Assert.InRange(made[1].Date, made[0].Date, DateTime.Now);
+        }
+
+        [Fact]
+        public async Task WithTheBackendStoppedTheMovementWaitsAndIsSentWhenItAnswers()
+        {
+            var main = await _app.LoginAs("maria", "maria123");
+            var vm = await Open<AttendanceView, AttendanceViewModel>(main);
+            var before = DateTime.Now;
+            var url = ApiUrlConfig.BaseUrl;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            ApiUrlConfig.BaseUrl = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
+            listener.Stop();
+            try
+            {
+                await Run(vm.SendMovimentInPauseCommand);
+            }
+            finally
+            {
+                ApiUrlConfig.BaseUrl = url;
+            }
+            Assert.Empty(Made(Maria, before));
+
+            var shown = _app.ScreenMark();
+            await _app.Get(() => main.SelectedMenuItem = null);
+            await Open<AttendanceView, AttendanceViewModel>(main);
+
+            await _app.WaitForScreen(shown, l => l.Contains(LocalTranslation.MovementAddedToEmployees) && l.Contains("✔\uFE0F Maria João Costa"));
+            var sent = Made(Maria, before).Single();
+            Assert.Equal((StaticOidsTimetrack.oidMovimentsTypeExitForBreak, true), (sent.MovimentType.ToString(), sent.Offline));
+        }
+
+        [Fact]
+        public async Task AMovementOfAnEmployeeTheServerDoesNotKnowIsShownRefusedWithItsReason()
+        {
+            var vm = await Open<AttendanceView, AttendanceViewModel>(await _app.LoginAs("maria", "maria123"));
+            var before = DateTime.Now;
+            var shown = _app.ScreenMark();
+            var employee = Store.Employee(Maria);
+            var index = Store.Employees.IndexOf(employee);
+            lock (Store) Store.Employees.Remove(employee);
+            try
+            {
+                await Run(vm.SendMovimentEntryTaskCommand);
+            }
+            finally
+            {
+                lock (Store) Store.Employees.Insert(index, employee);
+            }
+
+            await _app.WaitForScreen(shown, l => l == $"alert: {LocalTranslation.MovementNotAddedToEmployees}: Maria João Costa: EmployeeNotFound -> Ok");
+            Assert.Empty(Made(Maria, before));
+        }
+
+        [Fact]
+        public async Task AMovementForSeveralEmployeesStoresOnePerEmployee()
+        {
+            var vm = await Open<AttendanceMultipleView, AttendanceMultipleViewModel>(await _app.LoginAs("admin", "admin123"));
+            var before = DateTime.Now;
+            var picked = Store.Employees.Where(e => e.Number >= 3).Select(e => e.IdEmployees).ToList();
+
+            var picking = Run(vm.selectEmployeesCommand);
+            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is PopUpEmployeesPickerView && PopUpEmployeesPickerView.popupTask?.Task.IsCompleted == false, "employee picker");
+            await _app.Get(() =>
+            {
+                var picker = (PopUpEmployeesPickerView)PopupNavigation.Instance.PopupStack.Last();
+                foreach (var employee in picker.EmployeesListPicker.Where(e => picked.Contains(e.IdEmployees)))
+                    employee.IsSelected = true;
+                ((IButtonController)Descendants(picker).OfType<Button>().Single(b => b.Text == L.Localize("Ok"))).SendClicked();
+                return true;
+            });
+            await picking;
+            await Run(vm.SendMovimentOutPauseCommand);
+
+            var made = picked.SelectMany(id => Made(id, before)).ToList();
+            Assert.Equal(picked.Count, made.Count);
+            Assert.All(made, m => Assert.Equal(StaticOidsTimetrack.oidMovimentsTypeEntryAfterBreak, m.MovimentType.ToString()));
+        }
+
+        private MovementRec[] Made(Guid employee, DateTime since)
+        {
+            lock (Store) return Store.Movements.Where(m => m.IdEmployee == employee && m.CreatedAt >= since).OrderBy(m => m.Date).ToArray();
+        }
+
+        private async Task<TViewModel> Open<TView, TViewModel>(MainViewModel main) where TView : Page where TViewModel : AttendanceViewModel
+        {
+            await _app.Get(() => main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(TView)));
+            var page = await _app.WaitForPage<TView>();
+            var vm = (TViewModel)page.BindingContext;
+            await _app.WaitUntil(() => vm.Movement.Latitude != "", "position");
+            return vm;
+        }
+
+        private static System.Collections.Generic.IEnumerable<Element> Descendants(Element element) =>
+            ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        private Task Run(ICommand command) => _app.Run(() => ((AsyncCommand)command).ExecuteAsync());
+    }
+}

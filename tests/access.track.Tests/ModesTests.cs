@@ -1,0 +1,216 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using access.track.ApiClient;
+using access.track.Core.Dependency;
+using access.track.Core.Threading;
+using access.track.Localization;
+using access.track.Models.Common;
+using access.track.Models.TaskManagement;
+using access.track.ViewModels;
+using access.track.Views;
+using access.track.Views.TaskManagement;
+using Rg.Plugins.Popup.Services;
+using Server;
+using Xamarin.Forms;
+using Xunit;
+
+namespace access.track.Tests
+{
+    [Collection(AppCollection.Name)]
+    public class ModesTests
+    {
+        private readonly AppHarness _app;
+
+        public ModesTests(AppHarness app)
+        {
+            _app = app;
+        }
+
+        private Store Store => _app.Server.Store;
+
+        private static IApplicationContext Context => DependencyResolver.Resolve<IApplicationContext>();
+
+        [Fact]
+        public async Task CanteenModeLeavesCanteenSettingsAndAbout()
+        {
+            var main = await InMode(canteen: true);
+
+            Assert.Equal(new[] { typeof(LoginCanteenModeView), typeof(MySettingsView), typeof(AboutView) }, await _app.Get(() => main.MenuItems.Select(i => i.ViewType).ToList()));
+        }
+
+        [Fact]
+        public async Task ASeedCardRegistersAMealForItsEmployee()
+        {
+            var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await InMode(canteen: true));
+            var maria = Store.Employees.Single(e => e.Cards.Contains("1002"));
+            var before = DateTime.Now.AddSeconds(-1);
+
+            await _app.Run(() => { canteen.CardNumber = "1002"; return Execute(canteen.RegisterMealCommand); });
+
+            lock (Store) Assert.Single(Store.Movements, m => m.IdEmployee == maria.IdEmployees && m.CreatedAt >= before && m.MovimentType.ToString() == StaticOidsTimetrack.oidMovimentsTypeEntryWork && m.Justification == "Canteen");
+            Assert.Equal((maria.Name, LocalTranslationHelper.Localize("MealRegistered")), (canteen.EmployeeName, canteen.Message));
+            Assert.False(string.IsNullOrEmpty(canteen.MealDate));
+        }
+
+        [Fact]
+        public async Task AnUnknownCardTagIsRefused()
+        {
+            var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await InMode(canteen: true));
+            var count = Store.Movements.Count;
+
+            AndroidHost.Program.Tag("9999");
+
+            await _app.WaitUntil(() => canteen.Message == $"{LocalTranslationHelper.Localize("CardNotFound")}: 9999", "card refused");
+            Assert.Equal(count, Store.Movements.Count);
+        }
+
+        [Fact]
+        public async Task AnEmployeeStartsPausesAndStopsATaskOfTheSectorPicked()
+        {
+            var main = await InMode(canteen: false);
+            await _app.Run(() => { Context.CurrentSector = null; return Task.CompletedTask; });
+            var kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(main);
+            await _app.WaitUntil(() => DependencyResolver.Resolve<Services.Storage.IDataStorageService>().RetrieveCurrentListSectorFromStorage()?.Count > 0, "sectors");
+
+            _ = _app.Run(() => Execute(kiosk.ChangeSectorCommand));
+            var popup = await Popup();
+            await _app.Run(() =>
+            {
+                var picker = popup.FindByName<Picker>("sectorListPicker");
+                picker.SelectedItem = picker.ItemsSource.Cast<SectorsModel>().Single(s => s.idSector == "1");
+                ((IButtonController)popup.FindByName<Button>("okButton")).SendClicked();
+                return Task.CompletedTask;
+            });
+            main = await _app.WaitForNewMain(main);
+            Assert.Equal("1", Context.CurrentSector.idSector);
+
+            kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(main);
+            await _app.Run(() => { kiosk.Number = "1"; kiosk.Password = "1111"; return Execute(kiosk.LoginCommand); });
+            var tasks = kiosk.TaskManagement;
+            await _app.Run(() =>
+            {
+                tasks.SelectedTask = tasks.TaskList.Single(t => t.code == "101");
+                tasks.SelectedMachine = tasks.MachineList.First();
+                return Execute(tasks.StartTaskCommand);
+            });
+
+            var employee = Store.Employees.Single(e => e.Number == 1).IdEmployees;
+            TaskMovementRec movement;
+            lock (Store) movement = Store.TaskMovements.Single(m => m.IdEmployee == employee && m.Done == "0");
+            Assert.Equal(("1", tasks.SelectedMachine.idMachines), (movement.IdSectors, movement.IdMachines.ToString()));
+
+            await _app.Run(() =>
+            {
+                tasks.SelectedInProgressTask = tasks.InProgressTaskList.Single(t => t.idTaskManagementEmployeesOrMachinesMovements == movement.Id.ToString());
+                return Execute(tasks.PauseTaskCommand);
+            });
+            Assert.True(movement.OnBreak);
+
+            await _app.Run(() =>
+            {
+                tasks.SelectedInProgressTask = tasks.InProgressTaskList.Single();
+                return Execute(tasks.StopTaskCommand);
+            });
+            Assert.Equal("1", movement.Done);
+            Assert.Empty(tasks.InProgressTaskList);
+        }
+
+        [Fact]
+        public async Task AWrongPasswordIsRefused()
+        {
+            var kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(await InMode(canteen: false));
+            var shown = _app.ScreenMark();
+
+            await _app.Run(() => { kiosk.Number = "1"; kiosk.Password = "1112"; return Execute(kiosk.LoginCommand); });
+
+            await _app.WaitForScreen(shown, l => l == $"toast: {LocalTranslationHelper.Localize("InvalidNumberOrPassword")}");
+            Assert.Null(kiosk.TaskManagement);
+        }
+
+        [Fact]
+        public async Task ChangingTheSectorWithAWrongPinIsRefused()
+        {
+            var main = await InMode(canteen: false);
+            await _app.Run(() => { Context.CurrentSector = new SectorsModel { idSector = "2", number = 2 }; return Task.CompletedTask; });
+            var kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(main);
+
+            var changing = _app.Run(() => Execute(kiosk.ChangeSectorCommand));
+            var popup = await Popup();
+            var message = await _app.Get(() =>
+            {
+                popup.FindByName<Entry>("entryPass").Text = "0000";
+                ((IButtonController)popup.FindByName<Button>("okButton")).SendClicked();
+                return popup.FindByName<Label>("lblMessage").Text;
+            });
+            await _app.Run(() => { ((IButtonController)popup.FindByName<Button>("cancelButton")).SendClicked(); return Task.CompletedTask; });
+            await changing;
+
+            Assert.StartsWith("Pin Errado!", message);
+            Assert.Equal("2", Context.CurrentSector.idSector);
+            Assert.Empty(PopupNavigation.Instance.PopupStack);
+        }
+
+        [Fact]
+        public async Task InactivityBringsTheKioskPageBack()
+        {
+            var main = await InMode(canteen: true);
+            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
+            await _app.WaitForPage<MySettingsView>();
+            var timeOut = Context.LoginInfo.Application.InactivityTimeOut;
+            try
+            {
+                await _app.Run(() =>
+                {
+                    Context.LoginInfo.Application.InactivityTimeOut = 100;
+                    AndroidHost.Program.Activity.OnUserInteraction();
+                    return Task.CompletedTask;
+                });
+                await _app.WaitForPage<LoginCanteenModeView>();
+            }
+            finally
+            {
+                Context.LoginInfo.Application.InactivityTimeOut = timeOut;
+            }
+        }
+
+        /// <summary>
+        /// Logs in while the server allows only the wanted mode, then switches to it in the settings.
+        /// </summary>
+        private async Task<MainViewModel> InMode(bool canteen)
+        {
+            var parameters = Store.Client("DEMO").Parameters;
+            var other = canteen ? "AllowTaskMode" : "AllowCanteenMode";
+            MainViewModel main;
+            lock (Store) parameters[other] = false;
+            try
+            {
+                main = await _app.LoginAs("admin", "admin123");
+            }
+            finally
+            {
+                lock (Store) parameters[other] = true;
+            }
+
+            var settings = await Open<MySettingsView, MySettingsViewModel>(main);
+            await _app.WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
+            await _app.Run(() => Execute(settings.ChangeOperationModeCommand));
+            return await _app.WaitForNewMain(main);
+        }
+
+        private async Task<TViewModel> Open<TView, TViewModel>(MainViewModel main) where TView : Page
+        {
+            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(TView)); return Task.CompletedTask; });
+            return (TViewModel)(await _app.WaitForPage<TView>()).BindingContext;
+        }
+
+        private async Task<PopUpMessageView> Popup()
+        {
+            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is PopUpMessageView && PopUpMessageView.popupTask?.Task.IsCompleted == false, "popup");
+            return await _app.Get(() => (PopUpMessageView)PopupNavigation.Instance.PopupStack.Last());
+        }
+
+        private static Task Execute(ICommand command) => ((AsyncCommand)command).ExecuteAsync();
+    }
+}
