@@ -1,12 +1,15 @@
 // Stand-in for Android's part in running the app (the system starting the Android head of 003_access): the
 // application is created, MainActivity is created, started and resumed on the main thread, whose loop then
 // keeps running. Lines typed on standard input: "tag <text>" brings an NFC tag holding one NDEF text record
-// near the device; "back" presses the back button. The program ends when the activity is closed.
+// near the device; "back" presses the back button; "home" leaves the app and opens it again; "night yes|no"
+// switches the system's night mode. The program ends when the activity is closed.
 using System;
 using System.Threading;
 using access.track;
 using Android.App;
 using Android.Content;
+using Android.Content.Res;
+using Android.Host;
 using Android.Nfc;
 using Android.OS;
 using Android.Runtime;
@@ -61,6 +64,26 @@ namespace AndroidHost
             Activity.OnBackPressed();
         });
 
+        // The user leaves the app for the home screen and opens it again: the activity is paused and stopped,
+        // then started and resumed.
+        public static void Home() => new Handler(Looper.MainLooper).Post(() =>
+        {
+            instrumentation.CallActivityOnPause(Activity);
+            instrumentation.CallActivityOnStop(Activity);
+            instrumentation.CallActivityOnStart(Activity);
+            instrumentation.CallActivityOnResume(Activity);
+        });
+
+        // The system's night mode is switched: the device's configuration changes and, as the activity
+        // declares UiMode among its ConfigurationChanges, it gets OnConfigurationChanged instead of being
+        // recreated.
+        public static void NightMode(bool night) => new Handler(Looper.MainLooper).Post(() =>
+        {
+            var configuration = DeviceSettings.Configuration;
+            configuration.UiMode = (configuration.UiMode & ~UiMode.NightMask) | (night ? UiMode.NightYes : UiMode.NightNo);
+            Activity.OnConfigurationChanged(configuration);
+        });
+
         static void ReadCommands()
         {
             string line;
@@ -68,7 +91,9 @@ namespace AndroidHost
             {
                 if (line.StartsWith("tag ")) Tag(line.Substring(4));
                 else if (line.Trim() == "back") Back();
-                else Console.Error.WriteLine("commands: tag <text> | back");
+                else if (line.Trim() == "home") Home();
+                else if (line.StartsWith("night ")) NightMode(line.Substring(6).Trim() == "yes");
+                else Console.Error.WriteLine("commands: tag <text> | back | home | night yes|no");
             }
         }
 

@@ -675,6 +675,7 @@ namespace access.track.ViewModels
 
                 AbsencesAddFilesView popUpPage = new AbsencesAddFilesView(_proxyFileUploadControllerService,
                     _reasons, SelectedAbsence);
+                popUpPage.Disappearing += (s, e) => FilterMovimentsCommand.Execute(null);
                 await PopupNavigation.Instance.PushAsync(popUpPage, true);
             }
             catch (Exception ex)
@@ -696,6 +697,7 @@ namespace access.track.ViewModels
                 }
 
                 AbsencesAddFilesView popUpPage = new AbsencesAddFilesView(_proxyFileUploadControllerService, _reasons);
+                popUpPage.Disappearing += (s, e) => FilterMovimentsCommand.Execute(null);
                 await PopupNavigation.Instance.PushAsync(popUpPage, true);
             }
             catch (Exception ex)

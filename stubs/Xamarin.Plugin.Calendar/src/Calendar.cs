@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Plugin.Calendar: the calendar view. It shows its header template (bound to
 // the calendar: month text, previous/next arrows) above the days of the shown month (or week),
 // each a label to tap; a tapped day becomes the selected date and DayTappedCommand runs with it.
-// MultiSelectionCalendar toggles the tapped day in SelectedDates instead.
+// MultiSelectionCalendar toggles the tapped day in SelectedDates instead. Below the days, the
+// selected day's events, each shown through the event template.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -29,6 +30,7 @@ namespace Xamarin.Plugin.Calendar.Controls
         public static readonly BindableProperty SelectedDayBackgroundColorProperty = Create(nameof(SelectedDayBackgroundColor), typeof(Color), Color.FromHex("#2196F3"));
         public static readonly BindableProperty ShowMonthPickerProperty = Create(nameof(ShowMonthPicker), typeof(bool), true, propertyChanged: (c, o, n) => c.OnPropertyChanged(nameof(ShowLayoutUnitPicker)));
         public static readonly BindableProperty HeaderSectionTemplateProperty = Create(nameof(HeaderSectionTemplate), typeof(DataTemplate), null);
+        public static readonly BindableProperty EventTemplateProperty = Create(nameof(EventTemplate), typeof(DataTemplate), null);
         public static readonly BindableProperty ArrowsColorProperty = Create(nameof(ArrowsColor), typeof(Color), Color.Black);
         public static readonly BindableProperty CalendarLayoutProperty = Create(nameof(CalendarLayout), typeof(WeekLayout), WeekLayout.Month);
 
@@ -59,6 +61,7 @@ namespace Xamarin.Plugin.Calendar.Controls
         public Color SelectedDayBackgroundColor { get => (Color)GetValue(SelectedDayBackgroundColorProperty); set => SetValue(SelectedDayBackgroundColorProperty, value); }
         public bool ShowMonthPicker { get => (bool)GetValue(ShowMonthPickerProperty); set => SetValue(ShowMonthPickerProperty, value); }
         public DataTemplate HeaderSectionTemplate { get => (DataTemplate)GetValue(HeaderSectionTemplateProperty); set => SetValue(HeaderSectionTemplateProperty, value); }
+        public DataTemplate EventTemplate { get => (DataTemplate)GetValue(EventTemplateProperty); set => SetValue(EventTemplateProperty, value); }
         public Color ArrowsColor { get => (Color)GetValue(ArrowsColorProperty); set => SetValue(ArrowsColorProperty, value); }
         public WeekLayout CalendarLayout { get => (WeekLayout)GetValue(CalendarLayoutProperty); set => SetValue(CalendarLayoutProperty, value); }
 
@@ -175,6 +178,18 @@ namespace Xamarin.Plugin.Calendar.Controls
             }
 
             section.Children.Add(days);
+
+            if (EventTemplate != null && SelectedDate.HasValue && Events != null && Events.TryGetValue(SelectedDate.Value, out var dayEvents))
+            {
+                foreach (var item in dayEvents)
+                {
+                    if (EventTemplate.CreateContent() is View view)
+                    {
+                        view.BindingContext = item;
+                        section.Children.Add(view);
+                    }
+                }
+            }
             Content = section;
         }
     }

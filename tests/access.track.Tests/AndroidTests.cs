@@ -1,0 +1,166 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using access.track.Core.Dependency;
+using access.track.Core.Threading;
+using access.track.Localization;
+using access.track.Services;
+using access.track.Services.Navigation;
+using access.track.ViewModels;
+using access.track.Views;
+using Android.Host;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xunit;
+using Host = AndroidHost.Program;
+using Permission = Android.Manifest.Permission;
+
+namespace access.track.Tests
+{
+    [Collection(AppCollection.Name)]
+    public class AndroidTests : IDisposable
+    {
+        private readonly AppHarness _app;
+
+        public AndroidTests(AppHarness app)
+        {
+            _app = app;
+        }
+
+        private static IApplicationContext Context => DependencyResolver.Resolve<IApplicationContext>();
+
+        [Fact]
+        public async Task AnNdefTextTagWithAnEmployeesNumberSelectsThatEmployeeOffline()
+        {
+            var vm = await Offline();
+            await _app.WaitUntil(() => vm.EmployeesListPicker.Count > 0, "employees");
+            var employee = await _app.Get(() => vm.EmployeesListPicker.Last());
+
+            Host.Tag(employee.Number.ToString());
+
+            await _app.WaitUntil(() => employee.IsSelected && vm.labelSelectEmployees == $"{LocalTranslationHelper.Localize("SelectEmployee")}: 1", "employee selected");
+        }
+
+        [Fact]
+        public async Task WithATwoSecondTimeOutAndNoInteractionTheKioskPageComesBack()
+        {
+            var main = await Canteen();
+            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
+            await _app.WaitForPage<MySettingsView>();
+            var timeOut = Context.LoginInfo.Application.InactivityTimeOut;
+            try
+            {
+                Context.LoginInfo.Application.InactivityTimeOut = 2000;
+                var watch = Stopwatch.StartNew();
+                Host.Home();
+
+                await _app.WaitForPage<LoginCanteenModeView>();
+                Assert.InRange(watch.ElapsedMilliseconds, 1900, 10000);
+            }
+            finally
+            {
+                Context.LoginInfo.Application.InactivityTimeOut = timeOut;
+            }
+        }
+
+        [Fact]
+        public async Task ANightModeConfigurationChangeSetsTheDarkTheme()
+        {
+            try
+            {
+                Host.NightMode(true);
+
+                await _app.WaitUntil(() => Application.Current.UserAppTheme == OSAppTheme.Dark && ThemeService.Instance.IsDarkTheme(), "dark theme");
+            }
+            finally
+            {
+                Host.NightMode(false);
+                await _app.WaitUntil(() => !ThemeService.Instance.IsDarkTheme(), "light theme");
+            }
+        }
+
+        [Fact]
+        public async Task TheFirstStartAsksForTheMissingPermissionsAndTheNextAsksNone()
+        {
+            var asked = await _app.Get(() => DeviceSettings.PermissionRequests.ToList());
+            Assert.Equal(new[]
+            {
+                new[] { Permission.AccessCoarseLocation, Permission.AccessFineLocation },
+                new[] { Permission.AccessNotificationPolicy, Permission.SystemAlertWindow },
+                new[] { Permission.PostNotifications },
+                new[] { Permission.ReadExternalStorage, Permission.WriteExternalStorage },
+            }, asked.Take(4));
+
+            Host.Home();
+
+            Assert.Equal(asked.Count, await _app.Get(() => DeviceSettings.PermissionRequests.Count));
+        }
+
+        [Fact]
+        public async Task TheBackButtonClosesAnOpenPopupBeforeLeaving()
+        {
+            var main = await _app.LoginAs("admin", "admin123");
+            await _app.Run(() => ((AsyncCommand)main.MailBoxCommand).ExecuteAsync());
+            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.OfType<MailBoxView>().Any(), "mailbox");
+
+            Host.Back();
+
+            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.Count == 0, "popup closed");
+            Assert.False(Host.Activity.IsFinishing);
+            Assert.Contains(await _app.Get(() => _app.CurrentPages().ToList()), p => p.BindingContext == main);
+        }
+
+        [Fact]
+        public async Task WithTheLocationProviderOffTheOfflinePageSaysLocationIsOff()
+        {
+            var shown = _app.ScreenMark();
+            DeviceSettings.LocationEnabled = false;
+            try
+            {
+                await Offline();
+
+                await _app.WaitForScreen(shown, l => l == "alert: Aviso: Serviço de localização desativado. -> Ok");
+            }
+            finally
+            {
+                DeviceSettings.LocationEnabled = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            // The activity's inactivity timer, restarted by the host's calls, is not left to fire in later tests.
+            _app.Run(() => { Host.Activity.stopDisconnectTimer(); return Task.CompletedTask; }).GetAwaiter().GetResult();
+        }
+
+        /// <summary>The offline attendance page, as the start shows it to a stored login when the server does not answer.</summary>
+        private async Task<AttendanceOfflineViewModel> Offline()
+        {
+            await _app.LoginAs("admin", "admin123");
+            await _app.Run(() => DependencyResolver.Resolve<INavigationService>().InitializeAsync(true));
+            return (AttendanceOfflineViewModel)(await _app.WaitForPage<AttendanceOfflineView>()).BindingContext;
+        }
+
+        /// <summary>Logs in while the server allows only the canteen mode, then switches to it in the settings.</summary>
+        private async Task<MainViewModel> Canteen()
+        {
+            var parameters = _app.Server.Store.Client("DEMO").Parameters;
+            MainViewModel main;
+            lock (_app.Server.Store) parameters["AllowTaskMode"] = false;
+            try
+            {
+                main = await _app.LoginAs("admin", "admin123");
+            }
+            finally
+            {
+                lock (_app.Server.Store) parameters["AllowTaskMode"] = true;
+            }
+            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
+            var settings = (MySettingsViewModel)(await _app.WaitForPage<MySettingsView>()).BindingContext;
+            await _app.WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
+            await _app.Run(() => ((AsyncCommand)settings.ChangeOperationModeCommand).ExecuteAsync());
+            return await _app.WaitForNewMain(main);
+        }
+    }
+}
