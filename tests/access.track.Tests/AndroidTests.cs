@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
+using access.track.ApiClient;
 using access.track.Core.Dependency;
 using access.track.Core.Threading;
 using access.track.Localization;

@@ -69,12 +69,13 @@ namespace access.track.ViewModels
         public SectorsModel CurrentSector => _applicationContext.CurrentSector;
 
         /// <summary>
-        /// The signed-in employee's lists and task commands; null until an employee signs in.
+        /// The signed-in employee's lists and task commands; null until an employee signs in (a private
+        /// setter, so the container does not fill it).
         /// </summary>
         public PopUpTaskManagementViewModel TaskManagement
         {
             get => _taskManagement;
-            set
+            private set
             {
                 _taskManagement = value;
                 RaisePropertyChanged(() => TaskManagement);
