@@ -1,8 +1,10 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using access.track.ApiClient;
 using access.track.Core.Dependency;
+using access.track.Localization;
 using access.track.Services;
 using access.track.ViewModels;
 using access.track.Views;
@@ -125,15 +127,24 @@ namespace access.track.Tests
             var shown = await _app.WaitForPage<MySettingsView>();
             var context = DependencyResolver.Resolve<IApplicationContext>();
             Assert.Equal("pt-PT", context.Configuration.Localization.CurrentLanguage.Name);
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                await _app.Run(() => { settings.SelectedLanguage = settings.Languages.Single(l => l.Name == "en"); return Task.CompletedTask; });
 
-            await _app.Run(() => { settings.SelectedLanguage = settings.Languages.Single(l => l.Name == "en"); return Task.CompletedTask; });
-
-            await _app.WaitUntil(() => _app.CurrentPages().OfType<MySettingsView>().Any(p => p != shown));
-            Assert.Equal("en", context.Configuration.Localization.CurrentLanguage.Name);
-
-            settings = (MySettingsViewModel)(await _app.WaitForPage<MySettingsView>()).BindingContext;
-            await _app.Run(() => { settings.SelectedLanguage = settings.Languages.Single(l => l.Name == "pt-PT"); return Task.CompletedTask; });
-            await _app.WaitUntil(() => context.Configuration.Localization.CurrentLanguage.Name == "pt-PT");
+                await _app.WaitUntil(() => _app.CurrentPages().OfType<MySettingsView>().Any(p => p != shown));
+                Assert.Equal("en", context.Configuration.Localization.CurrentLanguage.Name);
+            }
+            finally
+            {
+                // The process's culture and the session's language go back for the other tests.
+                await _app.Run(() =>
+                {
+                    DependencyResolver.Resolve<ILocale>().SetLocale(culture);
+                    DependencyResolver.Resolve<IAccessTokenManager>().CurrentCulture = null;
+                    return Task.CompletedTask;
+                });
+            }
         }
 
         [Fact]
