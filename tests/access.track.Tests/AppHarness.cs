@@ -154,5 +154,13 @@ namespace access.track.Tests
         {
             Server.Dispose();
         }
+
+        /// <summary>Every element below <paramref name="element"/>, as a page holds them.</summary>
+        public static IEnumerable<Element> Descendants(Element element) =>
+            ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>Clicks the button that shows <paramref name="text"/>.</summary>
+        public static void Tap(Element root, string text) =>
+            ((IButtonController)Descendants(root).OfType<Button>().First(b => b.Text == text)).SendClicked();
     }
 }

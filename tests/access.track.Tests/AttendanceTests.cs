@@ -16,6 +16,7 @@ using Rg.Plugins.Popup.Services;
 using Server;
 using Xamarin.Forms;
 using Xunit;
+using static access.track.Tests.AppHarness;
 
 namespace access.track.Tests
 {
@@ -96,7 +97,7 @@ namespace access.track.Tests
                 lock (Store) Store.Employees.Insert(index, employee);
             }
 
-            await _app.WaitForScreen(shown, l => l == $"alert: {LocalTranslation.MovementNotAddedToEmployees}: Maria João Costa: EmployeeNotFound -> Ok");
+            await _app.WaitForScreen(shown, l => l == $"alert: {LocalTranslation.MovementNotAddedToEmployees}: Maria João Costa: {LocalTranslationHelper.Localize("EmployeeNotFound")} -> Ok");
             Assert.Empty(Made(Maria, before));
         }
 
@@ -138,9 +139,6 @@ namespace access.track.Tests
             await _app.WaitUntil(() => vm.Movement.Latitude != "", "position");
             return vm;
         }
-
-        private static System.Collections.Generic.IEnumerable<Element> Descendants(Element element) =>
-            ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         private Task Run(ICommand command) => _app.Run(() => ((AsyncCommand)command).ExecuteAsync());
     }

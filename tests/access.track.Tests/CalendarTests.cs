@@ -14,6 +14,7 @@ using Server;
 using Xamarin.Forms;
 using Xamarin.Plugin.Calendar.Models;
 using Xunit;
+using static access.track.Tests.AppHarness;
 using CalendarView = Xamarin.Plugin.Calendar.Controls.Calendar;
 
 namespace access.track.Tests
@@ -220,12 +221,6 @@ namespace access.track.Tests
             await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is T, typeof(T).Name);
             return (T)PopupNavigation.Instance.PopupStack.Last();
         }
-
-        private static IEnumerable<Element> Descendants(Element element) =>
-            ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
-        private static void Tap(Element root, string text) =>
-            ((IButtonController)Descendants(root).OfType<Button>().Single(b => b.Text == text)).SendClicked();
 
         private Task Do(Action action) => _app.Get(() => { action(); return true; });
     }

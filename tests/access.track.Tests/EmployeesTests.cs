@@ -11,6 +11,7 @@ using Rg.Plugins.Popup.Services;
 using Server;
 using Xamarin.Forms;
 using Xunit;
+using static access.track.Tests.AppHarness;
 
 namespace access.track.Tests
 {
@@ -137,12 +138,6 @@ namespace access.track.Tests
         private Task<List<string>> Shown(EmployeesViewModel vm) => _app.Get(() => vm.Employees.Select(e => e.Name).ToList());
 
         private static List<string> Documents(ListView list) => list.ItemsSource.Cast<DocumentsTimeDto>().Select(d => d.name).ToList();
-
-        private static IEnumerable<Element> Descendants(Element element) =>
-            ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
-        private static void Tap(Element root, string text) =>
-            ((IButtonController)Descendants(root).OfType<Button>().First(b => b.Text == text)).SendClicked();
 
         private Task Do(Action action) => _app.Get(() => { action(); return true; });
     }

@@ -13,6 +13,7 @@ using Rg.Plugins.Popup.Services;
 using Server;
 using Xamarin.Forms;
 using Xunit;
+using static access.track.Tests.AppHarness;
 
 namespace access.track.Tests
 {
@@ -55,7 +56,7 @@ namespace access.track.Tests
             var filter = await Popup<PopupPage>();
             await _app.Run(() =>
             {
-                var dates = All(filter).OfType<DatePicker>().ToList();
+                var dates = Descendants(filter).OfType<DatePicker>().ToList();
                 dates[0].Date = new DateTime(2026, 11, 1);
                 dates[1].Date = new DateTime(2026, 11, 3);
                 return Click(filter, "Ok");
@@ -200,7 +201,7 @@ namespace access.track.Tests
         /// <summary>The page's list row for a movement, once listed.</summary>
         private async Task<MovimentsListModel> Row(Page page, Guid id)
         {
-            Func<MovimentsListModel> row = () => All(page).OfType<ListView>().Single().ItemsSource?.Cast<MovimentsListModel>().FirstOrDefault(m => m.IdMoviment == id.ToString());
+            Func<MovimentsListModel> row = () => Descendants(page).OfType<ListView>().Single().ItemsSource?.Cast<MovimentsListModel>().FirstOrDefault(m => m.IdMoviment == id.ToString());
             await _app.WaitUntil(() => row() != null, "row " + id);
             return await _app.Get(row);
         }
@@ -208,9 +209,9 @@ namespace access.track.Tests
         /// <summary>The texts the list's row template shows for an item.</summary>
         private static List<string> Texts(Page page, MovimentsListModel item)
         {
-            var cell = (ViewCell)All(page).OfType<ListView>().Single().ItemTemplate.CreateContent();
+            var cell = (ViewCell)Descendants(page).OfType<ListView>().Single().ItemTemplate.CreateContent();
             cell.BindingContext = item;
-            return All(cell.View).OfType<Label>().Select(l => l.Text).ToList();
+            return Descendants(cell.View).OfType<Label>().Select(l => l.Text).ToList();
         }
 
         private async Task<T> Popup<T>() where T : PopupPage
@@ -219,15 +220,12 @@ namespace access.track.Tests
             return (T)PopupNavigation.Instance.PopupStack.Last();
         }
 
-        private static List<string> Labels(Element root) => All(root).OfType<Label>().Select(l => l.Text).ToList();
+        private static List<string> Labels(Element root) => Descendants(root).OfType<Label>().Select(l => l.Text).ToList();
 
         private static Task Click(Element root, string key)
         {
-            ((IButtonController)All(root).OfType<Button>().First(b => b.Text == L.Localize(key) || b.Text == LocalTranslationHelper.Localize(key))).SendClicked();
+            ((IButtonController)Descendants(root).OfType<Button>().First(b => b.Text == L.Localize(key) || b.Text == LocalTranslationHelper.Localize(key))).SendClicked();
             return Task.CompletedTask;
         }
-
-        private static IEnumerable<Element> All(Element root) =>
-            new[] { root }.Concat(((IElementController)root).LogicalChildren.SelectMany(All));
     }
 }

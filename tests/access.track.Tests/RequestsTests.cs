@@ -16,6 +16,7 @@ using Server;
 using time.track.logic.Dtos;
 using Xamarin.Forms;
 using Xunit;
+using static access.track.Tests.AppHarness;
 
 namespace access.track.Tests
 {
@@ -199,11 +200,5 @@ namespace access.track.Tests
 
         private static IEnumerable<object> Items(Page popup, string listView) =>
             popup.FindByName<ListView>(listView).ItemsSource?.Cast<object>() ?? Enumerable.Empty<object>();
-
-        private static IEnumerable<Element> Descendants(Element element) =>
-            ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
-        private static void Tap(Element root, string text) =>
-            ((IButtonController)Descendants(root).OfType<Button>().Single(b => b.Text == text)).SendClicked();
     }
 }
