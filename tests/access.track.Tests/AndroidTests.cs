@@ -46,7 +46,7 @@ namespace access.track.Tests
         [Fact]
         public async Task WithATwoSecondTimeOutAndNoInteractionTheKioskPageComesBack()
         {
-            var main = await Canteen();
+            var main = await _app.InMode(canteen: true);
             await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
             await _app.WaitForPage<MySettingsView>();
             var timeOut = Context.LoginInfo.Application.InactivityTimeOut;
@@ -141,27 +141,6 @@ namespace access.track.Tests
             await _app.LoginAs("admin", "admin123");
             await _app.Run(() => DependencyResolver.Resolve<INavigationService>().InitializeAsync(true));
             return (AttendanceOfflineViewModel)(await _app.WaitForPage<AttendanceOfflineView>()).BindingContext;
-        }
-
-        /// <summary>Logs in while the server allows only the canteen mode, then switches to it in the settings.</summary>
-        private async Task<MainViewModel> Canteen()
-        {
-            var parameters = _app.Server.Store.Client("DEMO").Parameters;
-            MainViewModel main;
-            lock (_app.Server.Store) parameters["AllowTaskMode"] = false;
-            try
-            {
-                main = await _app.LoginAs("admin", "admin123");
-            }
-            finally
-            {
-                lock (_app.Server.Store) parameters["AllowTaskMode"] = true;
-            }
-            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
-            var settings = (MySettingsViewModel)(await _app.WaitForPage<MySettingsView>()).BindingContext;
-            await _app.WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
-            await _app.Run(() => ((AsyncCommand)settings.ChangeOperationModeCommand).ExecuteAsync());
-            return await _app.WaitForNewMain(main);
         }
     }
 }

@@ -155,6 +155,28 @@ namespace access.track.Tests
             Server.Dispose();
         }
 
+        /// <summary>Logs in while the server allows only the wanted mode, then switches to it in the settings.</summary>
+        public async Task<MainViewModel> InMode(bool canteen)
+        {
+            var parameters = Server.Store.Client("DEMO").Parameters;
+            var other = canteen ? "AllowTaskMode" : "AllowCanteenMode";
+            MainViewModel main;
+            lock (Server.Store) parameters[other] = false;
+            try
+            {
+                main = await LoginAs("admin", "admin123");
+            }
+            finally
+            {
+                lock (Server.Store) parameters[other] = true;
+            }
+            await Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
+            var settings = (MySettingsViewModel)(await WaitForPage<MySettingsView>()).BindingContext;
+            await WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
+            await Run(() => ((access.track.Core.Threading.AsyncCommand)settings.ChangeOperationModeCommand).ExecuteAsync());
+            return await WaitForNewMain(main);
+        }
+
         /// <summary>Every element below <paramref name="element"/>, as a page holds them.</summary>
         public static IEnumerable<Element> Descendants(Element element) =>
             ((IElementController)element).LogicalChildren.SelectMany(c => new[] { c }.Concat(Descendants(c)));

@@ -35,7 +35,7 @@ namespace access.track.Tests
         [Fact]
         public async Task CanteenModeLeavesCanteenSettingsAndAbout()
         {
-            var main = await InMode(canteen: true);
+            var main = await _app.InMode(canteen: true);
 
             Assert.Equal(new[] { typeof(LoginCanteenModeView), typeof(MySettingsView), typeof(AboutView) }, await _app.Get(() => main.MenuItems.Select(i => i.ViewType).ToList()));
         }
@@ -43,7 +43,7 @@ namespace access.track.Tests
         [Fact]
         public async Task ASeedCardRegistersAMealForItsEmployee()
         {
-            var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await InMode(canteen: true));
+            var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await _app.InMode(canteen: true));
             var maria = Store.Employees.Single(e => e.Cards.Contains("1002"));
             var before = DateTime.Now.AddSeconds(-1);
 
@@ -57,7 +57,7 @@ namespace access.track.Tests
         [Fact]
         public async Task AnUnknownCardTagIsRefused()
         {
-            var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await InMode(canteen: true));
+            var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await _app.InMode(canteen: true));
             var count = Store.Movements.Count;
 
             AndroidHost.Program.Tag("9999");
@@ -69,7 +69,7 @@ namespace access.track.Tests
         [Fact]
         public async Task AnEmployeeStartsPausesAndStopsATaskOfTheSectorPicked()
         {
-            var main = await InMode(canteen: false);
+            var main = await _app.InMode(canteen: false);
             await _app.Run(() => { Context.CurrentSector = null; return Task.CompletedTask; });
             var kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(main);
             await _app.WaitUntil(() => DependencyResolver.Resolve<Services.Storage.IDataStorageService>().RetrieveCurrentListSectorFromStorage()?.Count > 0, "sectors");
@@ -120,7 +120,7 @@ namespace access.track.Tests
         [Fact]
         public async Task AWrongPasswordIsRefused()
         {
-            var kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(await InMode(canteen: false));
+            var kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(await _app.InMode(canteen: false));
             var shown = _app.ScreenMark();
 
             await _app.Run(() => { kiosk.Number = "1"; kiosk.Password = "1112"; return Execute(kiosk.LoginCommand); });
@@ -132,7 +132,7 @@ namespace access.track.Tests
         [Fact]
         public async Task ChangingTheSectorWithAWrongPinIsRefused()
         {
-            var main = await InMode(canteen: false);
+            var main = await _app.InMode(canteen: false);
             await _app.Run(() => { Context.CurrentSector = new SectorsModel { idSector = "2", number = 2 }; return Task.CompletedTask; });
             var kiosk = await Open<LoginTaskManagementView, LoginTaskManagementViewModel>(main);
 
@@ -155,48 +155,11 @@ namespace access.track.Tests
         [Fact]
         public async Task InactivityBringsTheKioskPageBack()
         {
-            var main = await InMode(canteen: true);
+            var main = await _app.InMode(canteen: true);
             await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
             await _app.WaitForPage<MySettingsView>();
-            var timeOut = Context.LoginInfo.Application.InactivityTimeOut;
-            try
-            {
-                await _app.Run(() =>
-                {
-                    Context.LoginInfo.Application.InactivityTimeOut = 100;
-                    AndroidHost.Program.Activity.OnUserInteraction();
-                    return Task.CompletedTask;
-                });
-                await _app.WaitForPage<LoginCanteenModeView>();
-            }
-            finally
-            {
-                Context.LoginInfo.Application.InactivityTimeOut = timeOut;
-            }
-        }
-
-        /// <summary>
-        /// Logs in while the server allows only the wanted mode, then switches to it in the settings.
-        /// </summary>
-        private async Task<MainViewModel> InMode(bool canteen)
-        {
-            var parameters = Store.Client("DEMO").Parameters;
-            var other = canteen ? "AllowTaskMode" : "AllowCanteenMode";
-            MainViewModel main;
-            lock (Store) parameters[other] = false;
-            try
-            {
-                main = await _app.LoginAs("admin", "admin123");
-            }
-            finally
-            {
-                lock (Store) parameters[other] = true;
-            }
-
-            var settings = await Open<MySettingsView, MySettingsViewModel>(main);
-            await _app.WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
-            await _app.Run(() => Execute(settings.ChangeOperationModeCommand));
-            return await _app.WaitForNewMain(main);
+            await _app.Run(() => App.BackPageOnInactivity());
+            await _app.WaitForPage<LoginCanteenModeView>();
         }
 
         private async Task<TViewModel> Open<TView, TViewModel>(MainViewModel main) where TView : Page
