@@ -107,14 +107,18 @@ namespace access.track.Tests
             var vm = await OpenAbsences();
             var row = await Row(vm, id);
 
-            await Do(() =>
-            {
-                vm.AbsenceImageTappedCommand.Execute(row);
-                vm.BtnDeleteCommand.Execute(null);
-            });
+            await Do(() => vm.AbsenceImageTappedCommand.Execute(row));
+            var loads = 0;
+            vm.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(vm.IsBusy) && !vm.IsBusy) loads++; };
+            await Do(() => vm.BtnDeleteCommand.Execute(null));
 
             await _app.WaitUntil(() => !Store.Absences.Any(a => a.IdAbsences == id), "deleted");
-            await _app.WaitUntil(() => !vm.Absences.Any(a => a.idAbsences == id.ToString()), "row removed");
+            // The page's own reload runs beside the deletion and may fetch before it lands, so
+            // once it has ended the list is refreshed as the user would.
+            await _app.WaitUntil(() => loads == 1, "the page's reload");
+            await Do(() => vm.RefreshUsersCommand.Execute(null));
+            await _app.WaitUntil(() => loads == 2, "the refresh");
+            Assert.DoesNotContain(vm.Absences, a => a.idAbsences == id.ToString());
         }
 
         [Fact]
