@@ -112,12 +112,8 @@ namespace access.track.Tests
             vm.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(vm.IsBusy) && !vm.IsBusy) loads++; };
             await Do(() => vm.BtnDeleteCommand.Execute(null));
 
-            await _app.WaitUntil(() => !Store.Absences.Any(a => a.IdAbsences == id), "deleted");
-            // The page's own reload runs beside the deletion and may fetch before it lands, so
-            // once it has ended the list is refreshed as the user would.
             await _app.WaitUntil(() => loads == 1, "the page's reload");
-            await Do(() => vm.RefreshUsersCommand.Execute(null));
-            await _app.WaitUntil(() => loads == 2, "the refresh");
+            Assert.DoesNotContain(Store.Absences, a => a.IdAbsences == id);
             Assert.DoesNotContain(vm.Absences, a => a.idAbsences == id.ToString());
         }
 

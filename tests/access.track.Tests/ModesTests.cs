@@ -41,17 +41,17 @@ namespace access.track.Tests
         }
 
         [Fact]
-        public async Task ASeedCardRegistersAMealForItsEmployee()
+        public async Task ASeedCardIdentifiesItsEmployeeWithoutStoringAMovement()
         {
             var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await _app.InMode(canteen: true));
             var maria = Store.Employees.Single(e => e.Cards.Contains("1002"));
-            var before = DateTime.Now.AddSeconds(-1);
+            var count = Store.Movements.Count;
 
-            await _app.Run(() => { canteen.CardNumber = "1002"; return Execute(canteen.RegisterMealCommand); });
+            await _app.Run(() => { canteen.CardNumber = "1002"; return Execute(canteen.IdentifyCardCommand); });
 
-            lock (Store) Assert.Single(Store.Movements, m => m.IdEmployee == maria.IdEmployees && m.CreatedAt >= before && m.MovimentType.ToString() == StaticOidsTimetrack.oidMovimentsTypeEntryWork && m.Justification == "Canteen");
-            Assert.Equal((maria.Name, LocalTranslationHelper.Localize("MealRegistered")), (canteen.EmployeeName, canteen.Message));
-            Assert.False(string.IsNullOrEmpty(canteen.MealDate));
+            Assert.Equal((maria.Name, ""), (canteen.EmployeeName, canteen.Message));
+            Assert.False(string.IsNullOrEmpty(canteen.ReadDate));
+            Assert.Equal(count, Store.Movements.Count);
         }
 
         [Fact]

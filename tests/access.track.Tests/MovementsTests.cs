@@ -91,7 +91,7 @@ namespace access.track.Tests
             var vm = (AttendanceListViewModel)page.BindingContext;
             var row = await Row(page, id);
 
-            await _app.Run(() => { vm.MovimentTappedCommand.Execute(row); return Click(page, "DeleteSelectedMovement"); });
+            await _app.Run(() => { vm.MovimentTappedCommand.Execute(row); return Click(page, "Delete"); });
 
             await _app.WaitUntil(() => Stored(new[] { id }).Single().Ignored && vm.Moviments.Count > 0 && vm.Moviments.All(m => m.IdMoviment != id.ToString()), "ignored");
         }

@@ -3,7 +3,7 @@ using Abp.Dependency;
 namespace access.track.ApiClient
 {
     /// <summary>
-    /// Client of the server's Profile controller; the main page holds it, and no call is made through it yet.
+    /// Client of the server's Profile controller, which the main page holds.
     /// </summary>
     public class ProxyProfileControllerService : ITransientDependency
     {

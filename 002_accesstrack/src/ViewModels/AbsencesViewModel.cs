@@ -741,9 +741,7 @@ namespace access.track.ViewModels
                         return;
                     }
 
-                    // Execute starts each command without awaiting it here. Each read of these
-                    // expression-bodied properties also builds a new command through Create.
-                    AddOrUpdateApprovalsCommand.Execute(null);
+                    await WebRequestExecuter.Execute(AddOrUpdateApprovals);
                     FilterMovimentsCommand.Execute(null);
                 }
                 else
@@ -772,7 +770,7 @@ namespace access.track.ViewModels
                         return;
                     }
 
-                    DeleteAbsencesCommand.Execute(null);
+                    await WebRequestExecuter.Execute(DeleteAbsences);
                     FilterMovimentsCommand.Execute(null);
                 }
                 else

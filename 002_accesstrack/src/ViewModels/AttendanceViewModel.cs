@@ -113,8 +113,8 @@ namespace access.track.ViewModels
         private void LoadTasks()
         {
             Tasks.Add(new TaskManagementModel { codeName = LocalTranslationHelper.Localize("Time"), code = "0" });
-            Tasks.AddRange(_dataStorageService.RetrieveCurrentListTasksFromStorage(false) ?? new ObservableRangeCollection<TaskManagementModel>());
-            Tasks.AddRange(_dataStorageService.RetrieveCurrentListTasksFromStorage(true) ?? new ObservableRangeCollection<TaskManagementModel>());
+            Tasks.AddRange(_dataStorageService.RetrieveCurrentListTasksFromStorage(false));
+            Tasks.AddRange(_dataStorageService.RetrieveCurrentListTasksFromStorage(true));
             SelectedTask = Tasks.FirstOrDefault(x => x.selectedTask) ?? Tasks.First();
         }
 
@@ -123,7 +123,7 @@ namespace access.track.ViewModels
         /// </summary>
         private async Task SendStoredMovementsAsync()
         {
-            if ((_dataStorageService.RetrieveMovimentList() ?? new List<AddMovementMobileRequest>()).Any(x => !x.Sended && string.IsNullOrEmpty(x.ReasonNotAccepted)) && await Utils.CheckIfApiIsWorking())
+            if (_dataStorageService.RetrieveMovimentList().Any(x => !x.Sended && string.IsNullOrEmpty(x.ReasonNotAccepted)) && await Utils.CheckIfApiIsWorking())
             {
                 await WebRequestExecuter.Execute(Utils.SendStoredMovementsAsync);
             }

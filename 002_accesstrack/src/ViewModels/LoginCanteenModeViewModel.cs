@@ -1,48 +1,42 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using access.track.ApiClient;
 using access.track.Core.Threading;
 using access.track.Dalbevia;
 using access.track.Localization;
-using access.track.Models.Common;
 using access.track.ViewModels.Base;
 using Acr.UserDialogs;
 using Plugin.NFC;
-using time.track.utils.Models;
 using Xamarin.Forms;
 
 namespace access.track.ViewModels
 {
     /// <summary>
     /// The canteen kiosk: an employee identifies by card number, typed or read from an NFC tag (the NFC
-    /// plugin or the activity's "NFC_TAG_READ" message), and the meal is registered as a movement of that
-    /// employee. The page shows who and when, or that the card is unknown.
+    /// plugin or the activity's "NFC_TAG_READ" message). No contract records a meal, so the page only shows
+    /// whose card it is and when it was read, or that the card is unknown.
     /// </summary>
     public class LoginCanteenModeViewModel : XamarinViewModel
     {
         private readonly IEmployeesAppService _employeesAppService;
-        private readonly IMovimentsAppService _movimentsAppService;
         private readonly IAccessTokenManager _accessTokenManager;
         private readonly IApplicationContext _applicationContext;
         private string _cardNumber;
         private string _employeeName;
-        private string _mealDate;
+        private string _readDate;
         private string _message;
         private bool _nfcListening;
 
         public ICommand PageAppearingCommand => AsyncCommand.Create(PageAppearingAsync);
         public ICommand PageDisappearingCommand => AsyncCommand.Create(PageDisappearingAsync);
-        public ICommand RegisterMealCommand => AsyncCommand.Create(() => RegisterMealAsync(CardNumber));
+        public ICommand IdentifyCardCommand => AsyncCommand.Create(() => IdentifyCardAsync(CardNumber));
 
-        public LoginCanteenModeViewModel(IEmployeesAppService employeesAppService, IMovimentsAppService movimentsAppService,
+        public LoginCanteenModeViewModel(IEmployeesAppService employeesAppService,
             IAccessTokenManager accessTokenManager, IApplicationContext applicationContext)
         {
             _employeesAppService = employeesAppService;
-            _movimentsAppService = movimentsAppService;
             _accessTokenManager = accessTokenManager;
             _applicationContext = applicationContext;
         }
@@ -67,13 +61,13 @@ namespace access.track.ViewModels
             }
         }
 
-        public string MealDate
+        public string ReadDate
         {
-            get => _mealDate;
+            get => _readDate;
             set
             {
-                _mealDate = value;
-                RaisePropertyChanged(() => MealDate);
+                _readDate = value;
+                RaisePropertyChanged(() => ReadDate);
             }
         }
 
@@ -100,7 +94,7 @@ namespace access.track.ViewModels
         }
 
         /// <summary>
-        /// A page left behind stops reading tags, so a tag registers one meal only.
+        /// A page left behind stops reading tags, so a tag is read once only.
         /// </summary>
         private Task PageDisappearingAsync()
         {
@@ -113,10 +107,10 @@ namespace access.track.ViewModels
             return Task.CompletedTask;
         }
 
-        private void OnNfcTagRead(object sender, string text) => AsyncRunner.Run(RegisterMealAsync(CardNumberFromTag(text)));
+        private void OnNfcTagRead(object sender, string text) => AsyncRunner.Run(IdentifyCardAsync(CardNumberFromTag(text)));
 
         private void OnTagInfoReceived(ITagInfo tagInfo) =>
-            AsyncRunner.Run(RegisterMealAsync(CardNumberFromTag(tagInfo.Records.Length > 0 ? tagInfo.Records[0].Message : NFCUtils.ByteArrayToHexString(tagInfo.Identifier))));
+            AsyncRunner.Run(IdentifyCardAsync(CardNumberFromTag(tagInfo.Records.Length > 0 ? tagInfo.Records[0].Message : NFCUtils.ByteArrayToHexString(tagInfo.Identifier))));
 
         /// <summary>
         /// With ConvertCard the tag holds the card's hexadecimal serial, which is looked up as its decimal number.
@@ -130,7 +124,7 @@ namespace access.track.ViewModels
         /// A read that arrives while another is handled is dropped (the activity and the plugin may both
         /// deliver the same tag).
         /// </summary>
-        private async Task RegisterMealAsync(string cardNumber)
+        private async Task IdentifyCardAsync(string cardNumber)
         {
             if (IsBusy || string.IsNullOrWhiteSpace(cardNumber))
             {
@@ -144,32 +138,16 @@ namespace access.track.ViewModels
                 if (employees.Rows.Count == 0)
                 {
                     EmployeeName = "";
-                    MealDate = "";
+                    ReadDate = "";
                     Message = $"{LocalTranslationHelper.Localize("CardNotFound")}: {cardNumber.Trim()}";
                     UserDialogs.Instance.Toast(Message);
                     return;
                 }
 
-                var employee = employees.Rows[0];
-                // The server has no meal type: the meal is an entry, marked by its justification.
-                var meal = new AddMovementMobileRequest
-                {
-                    Date = DateTime.Now,
-                    IdUser = user.IdUsers,
-                    IdEmployee = new List<Guid> { Guid.Parse(employee["idEmployees"].ToString()) },
-                    MovType = Guid.Parse(StaticOidsTimetrack.oidMovimentsTypeEntryWork),
-                    Justification = "Canteen",
-                    WorkCode = "0",
-                    Latitude = "",
-                    Longitude = "",
-                    Client = user.Client ?? ""
-                };
-                var result = (await _movimentsAppService.AddMovimentFromMobile(meal)).Values.FirstOrDefault();
-
-                EmployeeName = employee["name"].ToString();
-                MealDate = meal.Date.ToString("g", CultureInfo.CurrentCulture);
-                Message = LocalTranslationHelper.Localize(Guid.TryParse(result, out _) ? "MealRegistered" : result ?? "MealNotRegistered");
-                UserDialogs.Instance.Toast($"{EmployeeName}: {Message}");
+                EmployeeName = employees.Rows[0]["name"].ToString();
+                ReadDate = DateTime.Now.ToString("g", CultureInfo.CurrentCulture);
+                Message = "";
+                UserDialogs.Instance.Toast($"{EmployeeName}: {ReadDate}");
             }));
             CardNumber = "";
         }

@@ -9,13 +9,12 @@ namespace access.track.ViewModels
 {
     /// <summary>
     /// Opened by AccountService with the login result of a user who needs a second factor. No
-    /// service verifies a code, so the page takes the code and offers only the way back to login.
+    /// service verifies a code, so the page offers only the way back to login.
     /// </summary>
     public class SendTwoFactorCodeViewModel : XamarinViewModel
     {
         private readonly IAccountService _accountService;
         private ResultLoginDto _resultLogin;
-        private string _code;
 
         public ICommand BackToLoginCommand => AsyncCommand.Create(_accountService.LogoutAsync);
 
@@ -25,16 +24,6 @@ namespace access.track.ViewModels
         }
 
         public string UserName => _resultLogin?.UserDto?.Username;
-
-        public string Code
-        {
-            get => _code;
-            set
-            {
-                _code = value;
-                RaisePropertyChanged(() => Code);
-            }
-        }
 
         public override Task InitializeAsync(object navigationData)
         {

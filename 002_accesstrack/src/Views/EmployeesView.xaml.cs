@@ -65,6 +65,11 @@ namespace access.track.Views
             {
 
                 var viewModel = (EmployeesViewModel)BindingContext;
+
+                // Setting Text raises TextChanged, which shows the dropdown and searches for this
+                // name. The department filter below has the last word, and the line after hides the dropdown.
+                searchDepartment.Text = selectedDepartment.name;
+
                 // The employees are re-filtered only when the department changes. The
                 // null-conditional makes the first pick always filter.
                 if (viewModel.Department?.idDepartment != selectedDepartment.idDepartment)
@@ -73,10 +78,6 @@ namespace access.track.Views
 
                     await viewModel.FilterEmployeesAsync();
                 }
-
-                // Setting Text raises TextChanged, which shows the dropdown and searches for this
-                // name. The line below hides it again afterwards.
-                searchDepartment.Text = selectedDepartment.name;
             }
 
             DepartmentListView.IsVisible = false;

@@ -1,7 +1,8 @@
-// Stand-in for the Android device itself: its settings (data folder, API level in Build.VERSION, answers to
+// Stand-in for the Android device itself: its settings (data folder, API level in Build.VERSION, locale, answers to
 // permission dialogs and alerts, location and NFC switches, night mode) and its screen, which is standard output.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Android.Content.Res;
@@ -37,6 +38,9 @@ namespace Android.Host
 
         // The user's answer to alerts: ANDROID_ALERT_ANSWER=cancel takes the cancel button.
         public static bool AcceptAlerts { get; set; } = Setting("ANDROID_ALERT_ANSWER", "accept") != "cancel";
+
+        // The device's locale: ANDROID_LOCALE (pt-PT by default, the seed client's language).
+        public static CultureInfo Locale { get; set; } = new CultureInfo(Setting("ANDROID_LOCALE", "pt-PT"));
 
         // The device configuration: ANDROID_NIGHT_MODE=yes starts in night mode.
         public static Configuration Configuration { get; } = new Configuration

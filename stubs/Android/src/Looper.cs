@@ -2,6 +2,7 @@
 // with the synchronization context that Xamarin.Android installs on it, so awaits return to the main thread.
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -38,6 +39,8 @@ namespace Android.OS
             Prepare();
             MainLooper = current;
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(current));
+            // The device's locale is the process's culture, as the app's process starts with it on Android.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = Android.Host.DeviceSettings.Locale;
         }
 
         // Runs the calling thread's queue until Quit. An exception thrown by a message ends the loop and

@@ -1,7 +1,7 @@
 namespace access.track.Models.Common
 {
     /// <summary>
-    /// The answer of api/TokenAuth/GetTimeTrackMobileAppVersion; nothing is read from it yet.
+    /// The answer of api/TokenAuth/GetTimeTrackMobileAppVersion, which the app asks for and reads no field of.
     /// </summary>
     public class UpdateVersion
     {

@@ -1,7 +1,7 @@
 namespace access.track.MultiTenancy.Dto
 {
     /// <summary>
-    /// Tenant data mapped to and from Models.Tenants; no field of it is used yet.
+    /// Tenant data that the models of Models.Tenants derive from or map to.
     /// </summary>
     public class TenantListDto
     {

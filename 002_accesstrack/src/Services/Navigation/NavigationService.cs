@@ -27,11 +27,13 @@ namespace access.track.Services.Navigation
 
         /// <summary>
         /// Offline with a stored login: the offline attendance page; online with a login: the
-        /// main page; otherwise the login page. The history is cleared.
+        /// main page; otherwise, or while the login still needs the code or a new password, the login page.
+        /// The history is cleared.
         /// </summary>
         public async Task InitializeAsync(bool offline)
         {
-            var loggedIn = _accessTokenManager.ResultLogin?.UserDto != null;
+            var user = _accessTokenManager.ResultLogin?.UserDto;
+            var loggedIn = user != null && !user.Need2FA && !user.ChangePasswordNextLogin;
 
             if (offline && loggedIn)
             {

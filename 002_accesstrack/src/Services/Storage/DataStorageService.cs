@@ -17,7 +17,7 @@ namespace access.track.Services.Storage
 {
     /// <summary>
     /// Keeps each item as JSON in Application.Properties, saved to the device at every store.
-    /// A retrieve of an item never stored gives null.
+    /// A retrieve of an item never stored gives null; of a list never stored, an empty list.
     /// </summary>
     public class DataStorageService : IDataStorageService, ISingletonDependency
     {
@@ -96,7 +96,7 @@ namespace access.track.Services.Storage
 
         public Task StoreCurrentListSectorAsync(ObservableRangeCollection<SectorsModel> currentSector) => StoreAsync(CurrentListSectorKey, currentSector);
 
-        public ObservableRangeCollection<SectorsModel> RetrieveCurrentListSectorFromStorage() => Retrieve<ObservableRangeCollection<SectorsModel>>(CurrentListSectorKey);
+        public ObservableRangeCollection<SectorsModel> RetrieveCurrentListSectorFromStorage() => RetrieveList<ObservableRangeCollection<SectorsModel>>(CurrentListSectorKey);
 
         public void ClearOfflineMoviment(string key) => Remove(MovimentKeyPrefix + key);
 
@@ -104,7 +104,7 @@ namespace access.track.Services.Storage
 
         public Task StoreEmployeesListAsync(ObservableRangeCollection<EmployeeResult> EmployeesList) => StoreAsync(EmployeesListKey, EmployeesList);
 
-        public ObservableRangeCollection<EmployeeResult> RetrieveEmployeesListFromStorage() => Retrieve<ObservableRangeCollection<EmployeeResult>>(EmployeesListKey);
+        public ObservableRangeCollection<EmployeeResult> RetrieveEmployeesListFromStorage() => RetrieveList<ObservableRangeCollection<EmployeeResult>>(EmployeesListKey);
 
         public void ClearEmployeesListFromStorage() => Remove(EmployeesListKey);
 
@@ -118,25 +118,27 @@ namespace access.track.Services.Storage
 
         public Task StoreOfflineMovimentsAsync(List<MovimentsModel> addMovimentsOffline) => StoreAsync(OfflineMovimentsKey, addMovimentsOffline);
 
-        public List<MovimentsModel> RetrieveOfflineMovimentsResult() => Retrieve<List<MovimentsModel>>(OfflineMovimentsKey);
+        public List<MovimentsModel> RetrieveOfflineMovimentsResult() => RetrieveList<List<MovimentsModel>>(OfflineMovimentsKey);
 
         public void ClearOfflineMovimentList() => Remove(OfflineMovimentsKey);
 
         public Task StoreMovimentListAsync(List<AddMovementMobileRequest> addMovimentsOffline) => StoreAsync(MovimentListKey, addMovimentsOffline);
 
-        public List<AddMovementMobileRequest> RetrieveMovimentList() => Retrieve<List<AddMovementMobileRequest>>(MovimentListKey);
+        public List<AddMovementMobileRequest> RetrieveMovimentList() => RetrieveList<List<AddMovementMobileRequest>>(MovimentListKey);
 
         public void ClearMovimentList() => Remove(MovimentListKey);
 
         public Task StoreCurrentTasksAsync(ObservableRangeCollection<access.track.Models.Employees.TaskManagementModel> currentTasks, bool child) => StoreAsync(child ? CurrentChildTasksKey : CurrentTasksKey, currentTasks);
 
-        public ObservableRangeCollection<access.track.Models.Employees.TaskManagementModel> RetrieveCurrentListTasksFromStorage(bool child) => Retrieve<ObservableRangeCollection<access.track.Models.Employees.TaskManagementModel>>(child ? CurrentChildTasksKey : CurrentTasksKey);
+        public ObservableRangeCollection<access.track.Models.Employees.TaskManagementModel> RetrieveCurrentListTasksFromStorage(bool child) => RetrieveList<ObservableRangeCollection<access.track.Models.Employees.TaskManagementModel>>(child ? CurrentChildTasksKey : CurrentTasksKey);
 
         private static Task StoreAsync<T>(string key, T value)
         {
             Application.Current.Properties[key] = JsonConvert.SerializeObject(value, JsonSettings);
             return Application.Current.SavePropertiesAsync();
         }
+
+        private static T RetrieveList<T>(string key) where T : new() => Retrieve<T>(key) ?? new T();
 
         private static T Retrieve<T>(string key)
         {

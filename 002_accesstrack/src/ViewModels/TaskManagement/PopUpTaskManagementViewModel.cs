@@ -207,7 +207,7 @@ namespace access.track.ViewModels.TaskManagement
         /// </summary>
         private async Task PickSectorAsync()
         {
-            var popUpPage = new PopUpTaskManagementSectorPickerView(_dataStorageService.RetrieveCurrentListSectorFromStorage() ?? new ObservableRangeCollection<SectorsModel>(), true);
+            var popUpPage = new PopUpTaskManagementSectorPickerView(_dataStorageService.RetrieveCurrentListSectorFromStorage(), true);
             await PopupNavigation.Instance.PushAsync(popUpPage);
             var picked = (await popUpPage.ResultFromPopUp()).FirstOrDefault(x => x.isSelected);
             if (picked != null)

@@ -65,7 +65,7 @@ namespace access.track.Views.DisplayWindows
             }
             var storage = DependencyResolver.Resolve<IDataStorageService>();
             var taskList = new ObservableRangeCollection<TaskManagementModel>(
-                new[] { false, true }.SelectMany(child => (IEnumerable<TaskManagementModel>)storage.RetrieveCurrentListTasksFromStorage(child) ?? new TaskManagementModel[0])
+                new[] { false, true }.SelectMany(child => storage.RetrieveCurrentListTasksFromStorage(child))
                 .Select(t => new TaskManagementModel { code = t.code, codeName = t.codeName, selectedTask = tasks?.Any(s => s.selectedTask && s.code == t.code) == true }));
 
             var views = new List<View> { start, end, statusPicker };

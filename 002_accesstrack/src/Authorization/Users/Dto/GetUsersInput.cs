@@ -1,7 +1,7 @@
 namespace access.track.Authorization.Users.Dto
 {
     /// <summary>
-    /// Filter of a user listing; the pages keep one, and no field of it is set yet.
+    /// Filter of a user listing, which the pages keep.
     /// </summary>
     public class GetUsersInput
     {

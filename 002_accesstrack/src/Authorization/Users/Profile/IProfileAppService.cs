@@ -3,7 +3,7 @@ using Abp.Application.Services;
 namespace access.track.Authorization.Users.Profile
 {
     /// <summary>
-    /// The server's profile service (api/services/app/Profile); the pages hold it, and no call is made through it yet.
+    /// The server's profile service (api/services/app/Profile), which the pages hold.
     /// </summary>
     public interface IProfileAppService : IApplicationService
     {
