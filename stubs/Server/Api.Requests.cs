@@ -12,7 +12,7 @@ namespace Server
         {
             var e = c.S.Employee(m.IdEmployees);
             return Row("idMaterialRequest", m.IdMaterialRequest, "name", e?.Name, "department", e == null ? "" : c.S.DepartmentName(e), "number", e?.Number.ToString(),
-                "idEmployees", m.IdEmployees, "idMaterialRequestOptions", m.IdMaterialRequestOptions, "optionName", c.S.MaterialRequestOptions.FirstOrDefault(o => o.IdMaterialRequestOptions == m.IdMaterialRequestOptions)?.Name,
+                "idEmployees", m.IdEmployees, "idMaterialRequestOptions", m.IdMaterialRequestOptions,
                 "size", m.Size, "quantity", m.Quantity, "description", m.Description, "status", m.Status, "createdAt", m.CreatedAt, "photoName", e?.Photo);
         }));
 
@@ -30,9 +30,6 @@ namespace Server
             var employees = (u != null && u.OnlyIsData ? new List<Guid> { u.IdEmployees } : c.S.Visible(c.Str("idUser")).Select(e => e.IdEmployees).ToList());
             return MaterialRows(c, InPeriod(c, employees));
         }
-
-        static object GetMaterialRequestByEmployees(Call c) =>
-            MaterialRows(c, InPeriod(c, c.List("listEmployees").SelectMany(x => x.Split(',', ';')).Select(x => Guid.TryParse(x.Trim().Trim('\''), out var g) ? g : Guid.Empty).ToHashSet()));
 
         /// <summary>Answers the new id, or "-1" for an unknown employee. The upload folder's files and the first message are attached.</summary>
         static object AddMaterialRequest(Call c)

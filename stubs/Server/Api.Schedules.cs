@@ -61,7 +61,8 @@ namespace Server
             return new JObject
             {
                 ["LabelTotalVacations"] = N(total), ["LabelOlder"] = N(e.PreviousYearDays), ["LabelTotalVacationsMarked"] = N(marked), ["LabelTotalVacationsApproved"] = N(approved),
-                ["LabelVacationsAvailable"] = N(total - marked - absences), ["LabelAbsenceAsVacations"] = N(total - marked - absences), ["LabelNumberDaysNextYear"] = "0", ["LabelNumberAbsences"] = N(absences)
+                ["LabelVacationsAvailable"] = N(total - marked - absences), ["LabelAbsenceAsVacations"] = N(absences),
+                ["LabelNumberDaysNextYear"] = N(c.S.Vacations.Where(v => v.IdEmployee == e.IdEmployees && v.Date.Year == year + 1).Sum(Weight)), ["LabelNumberAbsences"] = N(absences)
             };
         }
 
@@ -148,17 +149,15 @@ namespace Server
             return true;
         }
 
-        /// <summary>The schedule-change requests of an employee (or of all the user's employees), as ScheduleChangeDto plus the schedule names.</summary>
+        /// <summary>The schedule-change requests of an employee (or of all the user's employees), as ScheduleChangeDto.</summary>
         static object GetScheduleChanges(Call c)
         {
             var emp = c.Guid("idEmployee");
             var visible = c.S.Visible(c.Str("idUser")).Select(e => e.IdEmployees).ToHashSet();
-            string Name(Guid id) => c.S.Schedules.FirstOrDefault(s => s.IdSchedules == id)?.Name ?? "";
             return c.S.ScheduleChanges.Where(x => emp != Guid.Empty ? x.IdEmployee == emp : visible.Contains(x.IdEmployee)).OrderByDescending(x => x.Date).Select(x => new JObject
             {
                 ["IdSchedulesChange"] = x.IdSchedulesChange.ToString(), ["Date"] = Store.Fmt(x.Date), ["Day"] = x.Date.Day, ["Month"] = x.Date.Month, ["Year"] = x.Date.Year,
-                ["IdEmployee"] = x.IdEmployee.ToString(), ["EmployeeName"] = c.S.Employee(x.IdEmployee)?.Name ?? "", ["IdScheduleBefore"] = x.IdScheduleBefore.ToString(),
-                ["ScheduleBeforeName"] = Name(x.IdScheduleBefore), ["IdScheduleAfter"] = x.IdScheduleAfter.ToString(), ["ScheduleAfterName"] = Name(x.IdScheduleAfter),
+                ["IdEmployee"] = x.IdEmployee.ToString(), ["IdScheduleBefore"] = x.IdScheduleBefore.ToString(), ["IdScheduleAfter"] = x.IdScheduleAfter.ToString(),
                 ["Comments"] = x.Comments, ["Status"] = x.Status, ["CreatedAt"] = Store.Fmt(x.CreatedAt), ["IsNew"] = false
             }).ToList();
         }

@@ -67,13 +67,6 @@ namespace Server
             return 1;
         }
 
-        static object FinishTaskSectors(Call c)
-        {
-            var hit = c.S.TaskMovements.Where(m => m.IdTaskManagement == c.Guid("idTaskManagement") && m.IdSectors == c.Str("idSectors") && m.Done != "1").ToList();
-            foreach (var m in hit) { m.Done = "1"; m.OnBreak = false; m.EndDate = DateTime.Now; }
-            return hit.Count.ToString();
-        }
-
         /// <summary>The employee's task movements started in the period (and sector, if given); inProgress keeps only those not done.</summary>
         static object TaskMovementRows(Call c, bool inProgress)
         {

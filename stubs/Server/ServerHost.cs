@@ -134,8 +134,7 @@ namespace Server
             var auth = ctx.Request.Headers.Authorization.ToString();
             store.Sessions.TryGetValue(auth.StartsWith("Bearer ") ? auth.Substring(7) : "", out var user);
             var client = store.Client(user?.Client);
-            var wanted = ctx.Request.Headers["Abp.Localization.CultureName"].FirstOrDefault() ?? ctx.Request.Cookies["Abp.Localization.CultureName"]
-                ?? ctx.Request.Query["culture"].FirstOrDefault() ?? ctx.Request.Headers.AcceptLanguage.FirstOrDefault()?.Split(',')[0];
+            var wanted = ctx.Request.Headers.AcceptLanguage.FirstOrDefault()?.Split(',')[0];
             var current = client.Languages.FirstOrDefault(l => string.Equals((string)l["name"], wanted, StringComparison.OrdinalIgnoreCase))
                 ?? client.Languages.FirstOrDefault(l => (string)l["name"] == client.DefaultLanguage) ?? client.Languages.FirstOrDefault();
             var all = store.Users.SelectMany(u => u.Permissions).Distinct().ToList();

@@ -68,7 +68,6 @@ namespace Server
         public List<DocumentRec> Documents = new(); public List<OptionRec> MaterialRequestOptions = new(); public List<MaterialRequestRec> MaterialRequests = new();
         public List<FileRec> MaterialRequestFiles = new(); public List<MessageRec> MaterialRequestMessages = new(); public List<ExpenseTypeRec> ExpenseTypes = new();
         public List<ExpenseRec> Expenses = new(); public List<FileRec> ExpenseAttachments = new(); public List<MailRec> MailBox = new();
-        public List<string> MovementReasons = new();
         public List<SectorRec> Sectors = new(); public List<MachineRec> Machines = new(); public List<TaskRec> Tasks = new(); public List<TaskMovementRec> TaskMovements = new();
         /// <summary>Uploaded files waiting for the request or expense saved with their folder (the upload's Path).</summary>
         public List<(string Path, FileRec File)> Pending = new();
