@@ -155,21 +155,10 @@ namespace access.track.Tests
             Server.Dispose();
         }
 
-        /// <summary>Logs in while the server allows only the wanted mode, then switches to it in the settings.</summary>
+        /// <summary>Logs in to the client that allows only the wanted mode (CANTINA: canteen, DEMO: tasks), then switches to it in the settings.</summary>
         public async Task<MainViewModel> InMode(bool canteen)
         {
-            var parameters = Server.Store.Client("DEMO").Parameters;
-            var other = canteen ? "AllowTaskMode" : "AllowCanteenMode";
-            MainViewModel main;
-            lock (Server.Store) parameters[other] = false;
-            try
-            {
-                main = await LoginAs("admin", "admin123");
-            }
-            finally
-            {
-                lock (Server.Store) parameters[other] = true;
-            }
+            var main = canteen ? await LoginAs("cantina", "cantina123", "CANTINA") : await LoginAs("admin", "admin123");
             await Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
             var settings = (MySettingsViewModel)(await WaitForPage<MySettingsView>()).BindingContext;
             await WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
