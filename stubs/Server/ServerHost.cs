@@ -2,6 +2,7 @@
 // AbpUserConfiguration/GetAll, the app services at api/services/app/{Service}/{Method} in ABP's AjaxResponse envelope,
 // file upload and the two download forms. Kestrel on 127.0.0.1; port from a setting; state in memory (Store).
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -44,6 +45,8 @@ namespace Server
 
         static async Task Handle(HttpContext ctx, Store store)
         {
+            // Numbers and dates are written and read the same whatever the process's culture (it flows with the request's async context).
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
             var seg = ctx.Request.Path.Value.Split('/', StringSplitOptions.RemoveEmptyEntries);
             var baseUrl = $"{ctx.Request.Scheme}://{ctx.Request.Host}/";
             try
