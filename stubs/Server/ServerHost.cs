@@ -2,6 +2,7 @@
 // AbpUserConfiguration/GetAll, the app services at api/services/app/{Service}/{Method} in ABP's AjaxResponse envelope,
 // file upload and the two download forms. Kestrel on 127.0.0.1; port from a setting; state in memory (Store).
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -44,6 +45,8 @@ namespace Server
 
         static async Task Handle(HttpContext ctx, Store store)
         {
+            // Numbers and dates are written and read the same whatever the process's culture (it flows with the request's async context).
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
             var seg = ctx.Request.Path.Value.Split('/', StringSplitOptions.RemoveEmptyEntries);
             var baseUrl = $"{ctx.Request.Scheme}://{ctx.Request.Host}/";
             try
@@ -134,8 +137,7 @@ namespace Server
             var auth = ctx.Request.Headers.Authorization.ToString();
             store.Sessions.TryGetValue(auth.StartsWith("Bearer ") ? auth.Substring(7) : "", out var user);
             var client = store.Client(user?.Client);
-            var wanted = ctx.Request.Headers["Abp.Localization.CultureName"].FirstOrDefault() ?? ctx.Request.Cookies["Abp.Localization.CultureName"]
-                ?? ctx.Request.Query["culture"].FirstOrDefault() ?? ctx.Request.Headers.AcceptLanguage.FirstOrDefault()?.Split(',')[0];
+            var wanted = ctx.Request.Headers.AcceptLanguage.FirstOrDefault()?.Split(',')[0];
             var current = client.Languages.FirstOrDefault(l => string.Equals((string)l["name"], wanted, StringComparison.OrdinalIgnoreCase))
                 ?? client.Languages.FirstOrDefault(l => (string)l["name"] == client.DefaultLanguage) ?? client.Languages.FirstOrDefault();
             var all = store.Users.SelectMany(u => u.Permissions).Distinct().ToList();
