@@ -42,9 +42,9 @@ namespace access.track.Tests
             var vm = await OpenAbsences();
             await _app.WaitUntil(() => vm.Reasons.Count > 0);
 
-            await Do(() => vm.BtnNewCommand.Execute(null));
-            var popup = await Popup<AbsencesAddFilesView>();
-            await Do(() =>
+            await _app.Do(() => vm.BtnNewCommand.Execute(null));
+            var popup = await _app.Popup<AbsencesAddFilesView>();
+            await _app.Do(() =>
             {
                 popup.FindByName<Picker>("reasonPicker").SelectedItem = vm.Reasons.Single(r => r.idReasons == Training.ToString());
                 popup.FindByName<DatePicker>("startDateEntry").Date = Day(2);
@@ -52,7 +52,7 @@ namespace access.track.Tests
                 Tap(popup, L.Localize("Files"));
             });
             await _app.WaitUntil(() => popup.FindByName<ListView>("filesListView").ItemsSource.Cast<object>().Any());
-            await Do(() => Tap(popup, L.Localize("Ok")));
+            await _app.Do(() => Tap(popup, L.Localize("Ok")));
 
             await _app.WaitUntil(() => vm.Absences.Any(a => a.startDateToShow == Day(2).ToString("dd-MM-yyyy") && a.numberDays == "3"), "the new row");
             var added = Store.Absences.Single(a => !before.Contains(a.IdAbsences));
@@ -68,9 +68,9 @@ namespace access.track.Tests
             var vm = await OpenAbsences();
             var row = await Row(vm, id);
 
-            await Do(() => vm.ItemTappedCommand.Execute(row));
-            var popup = await Popup<AbsencesAddFilesView>();
-            await Do(() =>
+            await _app.Do(() => vm.ItemTappedCommand.Execute(row));
+            var popup = await _app.Popup<AbsencesAddFilesView>();
+            await _app.Do(() =>
             {
                 popup.FindByName<DatePicker>("endDateEntry").Date = Day(8);
                 Tap(popup, L.Localize("Ok"));
@@ -89,7 +89,7 @@ namespace access.track.Tests
             var vm = await OpenAbsences();
             await Row(vm, other);
 
-            await Do(() =>
+            await _app.Do(() =>
             {
                 foreach (var row in vm.Absences.Where(a => ids.Contains(Guid.Parse(a.idAbsences))).ToList())
                     vm.AbsenceImageTappedCommand.Execute(row);
@@ -107,10 +107,10 @@ namespace access.track.Tests
             var vm = await OpenAbsences();
             var row = await Row(vm, id);
 
-            await Do(() => vm.AbsenceImageTappedCommand.Execute(row));
+            await _app.Do(() => vm.AbsenceImageTappedCommand.Execute(row));
             var loads = 0;
             vm.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(vm.IsBusy) && !vm.IsBusy) loads++; };
-            await Do(() => vm.BtnDeleteCommand.Execute(null));
+            await _app.Do(() => vm.BtnDeleteCommand.Execute(null));
 
             await _app.WaitUntil(() => loads == 1, "the page's reload");
             Assert.DoesNotContain(Store.Absences, a => a.IdAbsences == id);
@@ -125,7 +125,7 @@ namespace access.track.Tests
             await Row(vm, id);
             var shown = _app.ScreenMark();
 
-            await Do(() => vm.BtnApproveCommand.Execute(null));
+            await _app.Do(() => vm.BtnApproveCommand.Execute(null));
 
             await _app.WaitForScreen(shown, l => l == "toast: " + LocalTranslationHelper.Localize("YouMustSelectAtLeastOneEmployee"));
             Assert.False(Store.Absences.Single(a => a.IdAbsences == id).Approved);
@@ -140,9 +140,9 @@ namespace access.track.Tests
             var vm = await OpenAbsences();
             await Row(vm, current);
 
-            await Do(() => vm.BtnConsultCommand.Execute(null));
-            var filter = await Popup<PopupPage>();
-            await Do(() =>
+            await _app.Do(() => vm.BtnConsultCommand.Execute(null));
+            var filter = await _app.Popup<PopupPage>();
+            await _app.Do(() =>
             {
                 var dates = Descendants(filter).OfType<DatePicker>().ToList();
                 dates[0].Date = month;
@@ -173,25 +173,12 @@ namespace access.track.Tests
             return absence.IdAbsences;
         }
 
-        private async Task<AbsencesViewModel> OpenAbsences()
-        {
-            var main = await _app.LoginAs("admin", "admin123");
-            await Do(() => main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(AbsencesView)));
-            return (AbsencesViewModel)(await _app.WaitForPage<AbsencesView>()).BindingContext;
-        }
+        private async Task<AbsencesViewModel> OpenAbsences() => (AbsencesViewModel)(await _app.Open<AbsencesView>()).BindingContext;
 
         private async Task<AbsencesListModel> Row(AbsencesViewModel vm, Guid id)
         {
             await _app.WaitUntil(() => vm.Absences.Any(a => a.idAbsences == id.ToString()), "row " + id);
             return await _app.Get(() => vm.Absences.First(a => a.idAbsences == id.ToString()));
         }
-
-        private async Task<T> Popup<T>() where T : PopupPage
-        {
-            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is T, typeof(T).Name);
-            return (T)PopupNavigation.Instance.PopupStack.Last();
-        }
-
-        private Task Do(Action action) => _app.Get(() => { action(); return true; });
     }
 }

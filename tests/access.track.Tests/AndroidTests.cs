@@ -46,9 +46,7 @@ namespace access.track.Tests
         [Fact]
         public async Task WithATwoSecondTimeOutAndNoInteractionTheKioskPageComesBack()
         {
-            var main = await _app.InMode(canteen: true);
-            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
-            await _app.WaitForPage<MySettingsView>();
+            await _app.Open<MySettingsView>(await _app.InMode(canteen: true));
             var timeOut = Context.LoginInfo.Application.InactivityTimeOut;
             try
             {
@@ -102,7 +100,7 @@ namespace access.track.Tests
         public async Task TheBackButtonClosesAnOpenPopupBeforeLeaving()
         {
             var main = await _app.LoginAs("admin", "admin123");
-            await _app.Run(() => ((AsyncCommand)main.MailBoxCommand).ExecuteAsync());
+            await _app.Run(() => AppHarness.Execute(main.MailBoxCommand));
             await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.OfType<MailBoxView>().Any(), "mailbox");
 
             Host.Back();
@@ -135,12 +133,17 @@ namespace access.track.Tests
             _app.Run(() => { Host.Activity.stopDisconnectTimer(); return Task.CompletedTask; }).GetAwaiter().GetResult();
         }
 
-        /// <summary>The offline attendance page, as the start shows it to a stored login when the server does not answer.</summary>
+        /// <summary>The offline attendance page, as the App's start shows it to a stored login when the server does not answer.</summary>
         private async Task<AttendanceOfflineViewModel> Offline()
         {
             await _app.LoginAs("admin", "admin123");
-            await _app.Run(() => DependencyResolver.Resolve<INavigationService>().InitializeAsync(true));
-            return (AttendanceOfflineViewModel)(await _app.WaitForPage<AttendanceOfflineView>()).BindingContext;
+            AttendanceOfflineView page = null;
+            await AppHarness.WhileBackendDown(async () =>
+            {
+                await _app.StartApp();
+                page = await _app.WaitForPage<AttendanceOfflineView>();
+            });
+            return (AttendanceOfflineViewModel)page.BindingContext;
         }
     }
 }

@@ -4,17 +4,22 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Input;
 using access.track.ApiClient;
 using access.track.Core.Dependency;
+using access.track.Core.Threading;
 using access.track.Services.Account;
 using access.track.ViewModels;
 using access.track.Views;
 using Android.Host;
+using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Server;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -138,7 +143,7 @@ namespace access.track.Tests
                 login.UserName = user;
                 login.Password = password;
                 login.Client = client;
-                return ((Core.Threading.AsyncCommand)login.LoginCommand).ExecuteAsync();
+                return Execute(login.LoginCommand);
             });
             return await WaitForNewMain();
         }
@@ -159,12 +164,52 @@ namespace access.track.Tests
         public async Task<MainViewModel> InMode(bool canteen)
         {
             var main = canteen ? await LoginAs("cantina", "cantina123", "CANTINA") : await LoginAs("admin", "admin123");
-            await Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
-            var settings = (MySettingsViewModel)(await WaitForPage<MySettingsView>()).BindingContext;
+            var settings = (MySettingsViewModel)(await Open<MySettingsView>(main)).BindingContext;
             await WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
-            await Run(() => ((access.track.Core.Threading.AsyncCommand)settings.ChangeOperationModeCommand).ExecuteAsync());
+            await Run(() => Execute(settings.ChangeOperationModeCommand));
             return await WaitForNewMain(main);
         }
+
+        /// <summary>Opens the menu's page of type <typeparamref name="T"/> in the main page (by default, a new login of admin's).</summary>
+        public async Task<T> Open<T>(MainViewModel main = null) where T : Page
+        {
+            main ??= await LoginAs("admin", "admin123");
+            await Do(() => main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(T)));
+            return await WaitForPage<T>();
+        }
+
+        /// <summary>The popup of type <typeparamref name="T"/> once it is the top one.</summary>
+        public async Task<T> Popup<T>() where T : PopupPage
+        {
+            await WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is T, typeof(T).Name);
+            return (T)PopupNavigation.Instance.PopupStack.Last();
+        }
+
+        /// <summary>Runs an action on the app's main thread.</summary>
+        public Task Do(Action action) => Get(() => { action(); return true; });
+
+        /// <summary>The App's start as MainActivity.OnCreate makes it (LoadApplication(new App())): the stored session is restored and the first page shown.</summary>
+        public Task StartApp() => Do(() => typeof(FormsAppCompatActivity).GetMethod("LoadApplication", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(AndroidHost.Program.Activity, new object[] { new App() }));
+
+        /// <summary>Runs <paramref name="func"/> with the app pointed at a port where nothing answers.</summary>
+        public static async Task WhileBackendDown(Func<Task> func)
+        {
+            var url = ApiUrlConfig.BaseUrl;
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            ApiUrlConfig.BaseUrl = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
+            listener.Stop();
+            try
+            {
+                await func();
+            }
+            finally
+            {
+                ApiUrlConfig.BaseUrl = url;
+            }
+        }
+
+        public static Task Execute(ICommand command) => ((AsyncCommand)command).ExecuteAsync();
 
         /// <summary>Every element below <paramref name="element"/>, as a page holds them.</summary>
         public static IEnumerable<Element> Descendants(Element element) =>

@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using access.track.ApiClient;
+using access.track.Core.Dependency;
 using access.track.Core.Threading;
 using access.track.Localization;
 using access.track.Localization.Resources;
 using access.track.Models.Common;
+using access.track.Services.Storage;
 using access.track.ViewModels;
 using access.track.Views;
 using Android.Host;
@@ -55,19 +55,7 @@ namespace access.track.Tests
             var main = await _app.LoginAs("maria", "maria123");
             var vm = await Open<AttendanceView, AttendanceViewModel>(main);
             var before = DateTime.Now;
-            var url = ApiUrlConfig.BaseUrl;
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            ApiUrlConfig.BaseUrl = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
-            listener.Stop();
-            try
-            {
-                await Run(vm.SendMovimentInPauseCommand);
-            }
-            finally
-            {
-                ApiUrlConfig.BaseUrl = url;
-            }
+            await WhileBackendDown(() => Run(vm.SendMovimentInPauseCommand));
             Assert.Empty(Made(Maria, before));
 
             var shown = _app.ScreenMark();
@@ -77,6 +65,39 @@ namespace access.track.Tests
             await _app.WaitForScreen(shown, l => l.Contains(LocalTranslation.MovementAddedToEmployees) && l.Contains("✔\uFE0F Maria João Costa"));
             var sent = Made(Maria, before).Single();
             Assert.Equal((StaticOidsTimetrack.oidMovimentsTypeExitForBreak, true), (sent.MovimentType.ToString(), sent.Offline));
+        }
+
+        [Fact]
+        public async Task AClockInShowsItsNotificationInTheAppsChannel()
+        {
+            var vm = await Open<AttendanceView, AttendanceViewModel>(await _app.LoginAs("maria", "maria123"));
+            var shown = _app.ScreenMark();
+
+            await Run(vm.SendMovimentInWorkCommand);
+
+            await _app.WaitForScreen(shown, l => l.StartsWith("notification: " + LocalTranslationHelper.Localize("EntranceMovements")));
+        }
+
+        [Fact]
+        public async Task OfflineAMovementIsKeptOnTheDeviceAndReachesTheServerOnceItAnswers()
+        {
+            var main = await _app.LoginAs("maria", "maria123");
+            var before = DateTime.Now;
+            AttendanceOfflineViewModel offline = null;
+            await WhileBackendDown(async () =>
+            {
+                await _app.StartApp();
+                offline = (AttendanceOfflineViewModel)(await _app.WaitForPage<AttendanceOfflineView>()).BindingContext;
+                await Run(offline.SendMovimentInWorkCommand);
+            });
+            Assert.Contains(DependencyResolver.Resolve<IDataStorageService>().RetrieveMovimentList(), m => !m.Sended && m.Offline && m.Date >= before);
+            Assert.Empty(Made(Maria, before));
+
+            await Run(offline.BackOnlineCommand);
+            await _app.Open<AttendanceView>(await _app.WaitForNewMain(main));
+
+            await _app.WaitUntil(() => Made(Maria, before).Length == 1, "sent");
+            Assert.Equal((StaticOidsTimetrack.oidMovimentsTypeEntryWork, true), (Made(Maria, before)[0].MovimentType.ToString(), Made(Maria, before)[0].Offline));
         }
 
         [Fact]
@@ -133,13 +154,11 @@ namespace access.track.Tests
 
         private async Task<TViewModel> Open<TView, TViewModel>(MainViewModel main) where TView : Page where TViewModel : AttendanceViewModel
         {
-            await _app.Get(() => main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(TView)));
-            var page = await _app.WaitForPage<TView>();
-            var vm = (TViewModel)page.BindingContext;
+            var vm = (TViewModel)(await _app.Open<TView>(main)).BindingContext;
             await _app.WaitUntil(() => vm.Movement.Latitude != "", "position");
             return vm;
         }
 
-        private Task Run(ICommand command) => _app.Run(() => ((AsyncCommand)command).ExecuteAsync());
+        private Task Run(ICommand command) => _app.Run(() => Execute(command));
     }
 }

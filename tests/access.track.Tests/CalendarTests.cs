@@ -46,8 +46,8 @@ namespace access.track.Tests
 
             await _app.WaitUntil(() => days.All(d => Shown(page, d)?.EventIndicatorColor == Marked), "marked on the calendar");
             Assert.Equal("Vacations (pending)", Event(page, days[0]).Description);
-            await Do(() => Tap(page, L.Localize("Year")));
-            var status = (ShowCalendarResumeViewModel)(await Popup<ShowCalendarResume>()).BindingContext;
+            await _app.Do(() => Tap(page, L.Localize("Year")));
+            var status = (ShowCalendarResumeViewModel)(await _app.Popup<ShowCalendarResume>()).BindingContext;
             await _app.WaitUntil(() => status.LabelVacationMarked == "2", "two days marked in the status");
         }
 
@@ -82,14 +82,17 @@ namespace access.track.Tests
             var day = FreeWorkdays(1)[0];
             var page = await OpenCalendar();
 
-            await Do(() => Tap(page, L.Localize("MarkHalfDayHolidays")));
-            var picker = await Popup<CalendarRangePickerPopupSelectedDates>();
-            await Do(() => TapDay(picker, day));
+            await _app.Do(() => Tap(page, L.Localize("MarkHalfDayHolidays")));
+            var picker = await _app.Popup<CalendarRangePickerPopupSelectedDates>();
+            await _app.Do(() => TapDay(picker, day));
             Assert.Equal(0.5.ToString(), await _app.Get(() => ((CalendarRangePickerPopupSelectedDatesViewModel)picker.BindingContext).LabelVacationMarked));
-            await Do(() => TapText(picker, L.Localize("Confirm")));
+            await _app.Do(() => TapText(picker, L.Localize("Confirm")));
 
             await _app.WaitUntil(() => Event(page, day)?.Description == "HalfDayVacation (pending)", "half day on the calendar");
             Assert.True(Ours().Single().HalfDay);
+            await _app.Do(() => Tap(page, L.Localize("Year")));
+            var status = (ShowCalendarResumeViewModel)(await _app.Popup<ShowCalendarResume>()).BindingContext;
+            await _app.WaitUntil(() => status.LabelVacationMarked == 0.5.ToString(), "a half day marked in the summary");
         }
 
         [Fact]
@@ -100,8 +103,8 @@ namespace access.track.Tests
             Seed(days.Append(other).ToList());
             var page = await OpenCalendar();
 
-            await Do(() => Tap(page, L.Localize("Year")));
-            var summary = (ShowCalendarResumeViewModel)(await Popup<ShowCalendarResume>()).BindingContext;
+            await _app.Do(() => Tap(page, L.Localize("Year")));
+            var summary = (ShowCalendarResumeViewModel)(await _app.Popup<ShowCalendarResume>()).BindingContext;
 
             await _app.WaitUntil(() => MonthText(summary, days[0].Month) == $" {days[0].Day}, {days[1].Day}", "this month's days");
             Assert.Equal(" 5", MonthText(summary, other.Month));
@@ -113,8 +116,8 @@ namespace access.track.Tests
             var day = FreeWorkdays(1)[0];
             var page = await OpenCalendar();
 
-            await Do(() => Tap(page, L.Localize("Month")));
-            var summary = (ShowCalendarMonthResumeViewModel)(await Popup<ShowCalendarMonthResume>()).BindingContext;
+            await _app.Do(() => Tap(page, L.Localize("Month")));
+            var summary = (ShowCalendarMonthResumeViewModel)(await _app.Popup<ShowCalendarMonthResume>()).BindingContext;
 
             await _app.WaitUntil(() => (string)summary.GetType().GetProperty("gridColumnEmployeeDay" + day.Day).GetValue(summary) == " N\n", "the day's schedule");
             Assert.Equal(LocalTranslationHelper.Localize("Month") + ": " + L.Localize(day.ToString("MMMM", CultureInfo.InvariantCulture)), summary.MonthSectionTitle);
@@ -126,14 +129,14 @@ namespace access.track.Tests
             var page = await OpenCalendar();
             var vm = (EmployeeWeeklyScheduleViewModel)page.BindingContext;
 
-            await Do(() => ((IButtonController)Descendants(page).OfType<Button>().First()).SendClicked());
-            var picker = await Popup<PopUpEmployeesPickerView>();
+            await _app.Do(() => ((IButtonController)Descendants(page).OfType<Button>().First()).SendClicked());
+            var picker = await _app.Popup<PopUpEmployeesPickerView>();
             await _app.WaitUntil(() => picker.FindByName<ListView>("employeesPicker").ItemsSource?.Cast<object>().Any() == true, "employees listed");
-            await Do(() => Tap(picker, L.Localize("Ok")));
+            await _app.Do(() => Tap(picker, L.Localize("Ok")));
             await _app.WaitUntil(() => vm.SelectedEmployee == null && vm.ButtonPressPermission, "no employee selected");
             var shown = _app.ScreenMark();
 
-            await Do(() => Tap(page, L.Localize("MarkHolidays")));
+            await _app.Do(() => Tap(page, L.Localize("MarkHolidays")));
 
             await _app.WaitForScreen(shown, l => l == "toast: " + LocalTranslation.YouMustHaveASelectedEmployee);
             Assert.Empty(Ours());
@@ -175,9 +178,7 @@ namespace access.track.Tests
 
         private async Task<EmployeeWeeklyScheduleView> OpenCalendar()
         {
-            var main = await _app.LoginAs("admin", "admin123");
-            await Do(() => main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(EmployeeWeeklyScheduleView)));
-            var page = await _app.WaitForPage<EmployeeWeeklyScheduleView>();
+            var page = await _app.Open<EmployeeWeeklyScheduleView>();
             var vm = (EmployeeWeeklyScheduleViewModel)page.BindingContext;
             await _app.WaitUntil(() => vm.PackageHours != null && vm.ShowMarkVacationButton && vm.Events.Count > 0, "calendar loaded");
             return page;
@@ -186,11 +187,11 @@ namespace access.track.Tests
         /// <summary>Opens the picker of a button, taps the days and confirms.</summary>
         private async Task Pick(Page page, string button, IEnumerable<DateTime> days)
         {
-            await Do(() => Tap(page, L.Localize(button)));
-            var picker = await Popup<CalendarRangePickerPopupSelectedDates>();
+            await _app.Do(() => Tap(page, L.Localize(button)));
+            var picker = await _app.Popup<CalendarRangePickerPopupSelectedDates>();
             foreach (var day in days)
-                await Do(() => TapDay(picker, day));
-            await Do(() => TapText(picker, L.Localize("Confirm")));
+                await _app.Do(() => TapDay(picker, day));
+            await _app.Do(() => TapText(picker, L.Localize("Confirm")));
         }
 
         private static DayEventCollection<AdvancedEventModel> Shown(Page page, DateTime day) =>
@@ -215,13 +216,5 @@ namespace access.track.Tests
                 element = element.Parent;
             ((TapGestureRecognizer)((View)element).GestureRecognizers[0]).SendTapped((View)element);
         }
-
-        private async Task<T> Popup<T>() where T : PopupPage
-        {
-            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is T, typeof(T).Name);
-            return (T)PopupNavigation.Instance.PopupStack.Last();
-        }
-
-        private Task Do(Action action) => _app.Get(() => { action(); return true; });
     }
 }

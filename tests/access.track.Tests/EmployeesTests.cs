@@ -47,25 +47,19 @@ namespace access.track.Tests
         }
 
         [Fact]
-        public async Task ASearchWithNoMatchShowsAnEmptyList()
-        {
-            var (page, vm) = await OpenEmployees();
-
-            await Type(page, "xyz");
-
-            Assert.Empty(await Shown(vm));
-        }
-
-        [Fact]
         public async Task ADepartmentFilterLeavesThatDepartmentsEmployees()
         {
             var (page, vm) = await OpenEmployees();
             var departments = page.FindByName<ListView>("DepartmentListView");
 
-            await Do(() => departments.NotifyRowTapped(vm.Departments.ToList().FindIndex(d => d.name == "Produção"), null));
+            await _app.Do(() => departments.NotifyRowTapped(vm.Departments.ToList().FindIndex(d => d.name == "Produção"), null));
 
             Assert.Equal(Store.Visible(Admin).Where(e => Store.DepartmentName(e) == "Produção").Select(e => e.Name), await Shown(vm));
             Assert.Equal("Produção", await _app.Get(() => page.FindByName<Entry>("searchDepartment").Text));
+
+            await _app.Do(() => departments.NotifyRowTapped(vm.Departments.ToList().FindIndex(d => d.name == "Todos"), null));
+
+            Assert.Equal(Store.Visible(Admin).Select(e => e.Name), await Shown(vm));
         }
 
         [Fact]
@@ -78,7 +72,7 @@ namespace access.track.Tests
             Assert.Subset(texts.ToHashSet(), new HashSet<string> { joao.Name, joao.Number.ToString(), "Produção", joao.CompanyMobilePhone, joao.CompanyEmail });
 
             var shown = _app.ScreenMark();
-            await Do(() =>
+            await _app.Do(() =>
             {
                 Tap(detail, joao.CompanyMobilePhone);
                 Tap(detail, joao.CompanyEmail);
@@ -93,31 +87,28 @@ namespace access.track.Tests
             var ana = Store.Employees.Single(e => e.Name == "Ana Maria Silva");
             var detail = await OpenDetail(ana.Name);
 
-            await Do(() => Tap(detail, L.Localize("Documents")));
-            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is EmployeesDocumentsView, nameof(EmployeesDocumentsView));
-            var popup = await _app.Get(() => (EmployeesDocumentsView)PopupNavigation.Instance.PopupStack.Last());
+            await _app.Do(() => Tap(detail, L.Localize("Documents")));
+            var popup = await _app.Popup<EmployeesDocumentsView>();
             var list = popup.FindByName<ListView>("DocumentsTimeDtoFileListView");
             var names = Store.Documents.Where(d => d.IdEmployee == ana.IdEmployees).Select(d => d.Name).ToList();
             await _app.WaitUntil(() => Documents(list).Count == names.Count, "documents");
             Assert.Equal(names, await _app.Get(() => Documents(list)));
             Assert.Contains("Contrato", await _app.Get(() => popup.FindByName<Picker>("documentTypeBtn").ItemsSource.Cast<DocumentsTypeDto>().Select(t => t.name).ToList()));
 
-            await Do(() => list.BeginRefresh());
+            await _app.Do(() => list.BeginRefresh());
             await _app.WaitUntil(() => !list.IsRefreshing && Documents(list).Count == names.Count, "refreshed");
 
             var shown = _app.ScreenMark();
-            await Do(() => list.NotifyRowTapped(0, null));
+            await _app.Do(() => list.NotifyRowTapped(0, null));
             await _app.WaitForScreen(shown, l => l.StartsWith("open: "));
             var url = _app.ScreenSince(shown).First(l => l.StartsWith("open: ")).Substring(6);
             Assert.Equal(Store.Documents.Single(d => d.Name == names[0]).Content, await new HttpClient().GetStringAsync(url));
-            await Do(() => Tap(popup, L.Localize("Cancel")));
+            await _app.Do(() => Tap(popup, L.Localize("Cancel")));
         }
 
         private async Task<(EmployeesView, EmployeesViewModel)> OpenEmployees()
         {
-            var main = await _app.LoginAs("admin", "admin123");
-            await Do(() => main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(EmployeesView)));
-            var page = await _app.WaitForPage<EmployeesView>();
+            var page = await _app.Open<EmployeesView>(await _app.LoginAs("admin", "admin123"));
             var vm = (EmployeesViewModel)page.BindingContext;
             await _app.WaitUntil(() => vm.Employees.Count > 0 && vm.Departments.Count > 1, "employees and departments");
             return (page, vm);
@@ -127,18 +118,16 @@ namespace access.track.Tests
         {
             var (page, vm) = await OpenEmployees();
             var list = await _app.Get(() => Descendants(page).OfType<ListView>().Single(l => l.ItemsSource == vm.Employees));
-            await Do(() => list.NotifyRowTapped(vm.Employees.ToList().FindIndex(e => e.Name == name), null));
+            await _app.Do(() => list.NotifyRowTapped(vm.Employees.ToList().FindIndex(e => e.Name == name), null));
             return await _app.WaitForPage<EmployeesDetailView>();
         }
 
         /// <summary>Types the text letter by letter into the search field.</summary>
         private Task Type(EmployeesView page, string text) =>
-            Do(() => Enumerable.Range(1, text.Length).ToList().ForEach(n => page.FindByName<Entry>("searchDepartment").Text = text.Substring(0, n)));
+            _app.Do(() => Enumerable.Range(1, text.Length).ToList().ForEach(n => page.FindByName<Entry>("searchDepartment").Text = text.Substring(0, n)));
 
         private Task<List<string>> Shown(EmployeesViewModel vm) => _app.Get(() => vm.Employees.Select(e => e.Name).ToList());
 
         private static List<string> Documents(ListView list) => list.ItemsSource.Cast<DocumentsTimeDto>().Select(d => d.name).ToList();
-
-        private Task Do(Action action) => _app.Get(() => { action(); return true; });
     }
 }

@@ -15,6 +15,7 @@ using Rg.Plugins.Popup.Services;
 using Server;
 using Xamarin.Forms;
 using Xunit;
+using static access.track.Tests.AppHarness;
 
 namespace access.track.Tests
 {
@@ -44,12 +45,12 @@ namespace access.track.Tests
         public async Task ASeedCardIdentifiesItsEmployeeWithoutStoringAMovement()
         {
             var canteen = await Open<LoginCanteenModeView, LoginCanteenModeViewModel>(await _app.InMode(canteen: true));
-            var maria = Store.Employees.Single(e => e.Cards.Contains("1002"));
+            var rita = Store.Employees.Single(e => e.Cards.Contains("2001"));
             var count = Store.Movements.Count;
 
-            await _app.Run(() => { canteen.CardNumber = "1002"; return Execute(canteen.IdentifyCardCommand); });
+            await _app.Run(() => { canteen.CardNumber = "2001"; return Execute(canteen.IdentifyCardCommand); });
 
-            Assert.Equal((maria.Name, ""), (canteen.EmployeeName, canteen.Message));
+            Assert.Equal((rita.Name, ""), (canteen.EmployeeName, canteen.Message));
             Assert.False(string.IsNullOrEmpty(canteen.ReadDate));
             Assert.Equal(count, Store.Movements.Count);
         }
@@ -152,28 +153,12 @@ namespace access.track.Tests
             Assert.Empty(PopupNavigation.Instance.PopupStack);
         }
 
-        [Fact]
-        public async Task InactivityBringsTheKioskPageBack()
-        {
-            var main = await _app.InMode(canteen: true);
-            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
-            await _app.WaitForPage<MySettingsView>();
-            await _app.Run(() => App.BackPageOnInactivity());
-            await _app.WaitForPage<LoginCanteenModeView>();
-        }
-
-        private async Task<TViewModel> Open<TView, TViewModel>(MainViewModel main) where TView : Page
-        {
-            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(TView)); return Task.CompletedTask; });
-            return (TViewModel)(await _app.WaitForPage<TView>()).BindingContext;
-        }
+        private async Task<TViewModel> Open<TView, TViewModel>(MainViewModel main) where TView : Page => (TViewModel)(await _app.Open<TView>(main)).BindingContext;
 
         private async Task<PopUpMessageView> Popup()
         {
             await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is PopUpMessageView && PopUpMessageView.popupTask?.Task.IsCompleted == false, "popup");
             return await _app.Get(() => (PopUpMessageView)PopupNavigation.Instance.PopupStack.Last());
         }
-
-        private static Task Execute(ICommand command) => ((AsyncCommand)command).ExecuteAsync();
     }
 }

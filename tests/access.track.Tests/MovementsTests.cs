@@ -35,7 +35,7 @@ namespace access.track.Tests
             var id = Add(3, at);
             var hour = at.Hour + ":" + at.Minute.ToString("00");
 
-            foreach (var page in new[] { await Open<DashboardView>(), await Open<AttendanceListView>() })
+            foreach (var page in new Page[] { await _app.Open<DashboardView>(), await _app.Open<AttendanceListView>() })
             {
                 var texts = Texts(page, await Row(page, id));
                 Assert.Contains(texts, t => t != null && t.StartsWith("João") && t.EndsWith("Pereira"));
@@ -48,12 +48,12 @@ namespace access.track.Tests
         public async Task DateFilterLeavesOnlyThatPeriod()
         {
             var today = Add(3, DateTime.Now.AddMinutes(-1));
-            var page = await Open<DashboardView>();
+            var page = await _app.Open<DashboardView>();
             var vm = (DashboardViewModel)page.BindingContext;
             await Row(page, today);
 
             await _app.Run(() => { vm.BtnMovimentsCommand.Execute(null); return Task.CompletedTask; });
-            var filter = await Popup<PopupPage>();
+            var filter = await _app.Popup<PopupPage>();
             await _app.Run(() =>
             {
                 var dates = Descendants(filter).OfType<DatePicker>().ToList();
@@ -70,7 +70,7 @@ namespace access.track.Tests
         public async Task ApprovingTwoSelectedMarksThemApprovedOnTheServer()
         {
             var ids = new[] { Add(4, DateTime.Now.AddMinutes(-3)), Add(4, DateTime.Now.AddMinutes(-2)) };
-            var page = await Open<AttendanceListView>();
+            var page = await _app.Open<AttendanceListView>();
             var vm = (AttendanceListViewModel)page.BindingContext;
             foreach (var id in ids)
             {
@@ -87,7 +87,7 @@ namespace access.track.Tests
         public async Task IgnoringOneRemovesItFromTheList()
         {
             var id = Add(2, DateTime.Now.AddMinutes(-2));
-            var page = await Open<AttendanceListView>();
+            var page = await _app.Open<AttendanceListView>();
             var vm = (AttendanceListViewModel)page.BindingContext;
             var row = await Row(page, id);
 
@@ -99,7 +99,7 @@ namespace access.track.Tests
         [Fact]
         public async Task MovementAddedByHandForAnEmployeeAppears()
         {
-            var page = await Open<AttendanceListView>();
+            var page = await _app.Open<AttendanceListView>();
             var vm = (AttendanceListViewModel)page.BindingContext;
             await _app.WaitUntil(() => vm.EmployeesListPicker.Any(e => e.number == "2"), "employees");
             await _app.Run(() =>
@@ -108,7 +108,7 @@ namespace access.track.Tests
                 return Click(page, "Add");
             });
 
-            var edit = await Popup<AttendanceEditMovementView>();
+            var edit = await _app.Popup<AttendanceEditMovementView>();
             await _app.Run(() =>
             {
                 edit.FindByName<Picker>("typePicker").SelectedIndex = 0;
@@ -125,7 +125,7 @@ namespace access.track.Tests
         public async Task StatisticsShowTodaysCounts()
         {
             Add(1, DateTime.Now.AddMinutes(-1));
-            var vm = (DashboardViewModel)(await Open<DashboardView>()).BindingContext;
+            var vm = (DashboardViewModel)(await _app.Open<DashboardView>()).BindingContext;
             var store = _app.Server.Store;
             int inside;
             lock (store)
@@ -136,17 +136,17 @@ namespace access.track.Tests
 
             await _app.Run(() => { vm.BtnStatisticsCommand.Execute(null); return Task.CompletedTask; });
 
-            Assert.Contains(LocalTranslationHelper.Localize("EmployeesIn") + ": " + inside, Labels(await Popup<PopupPage>()));
+            Assert.Contains(LocalTranslationHelper.Localize("EmployeesIn") + ": " + inside, Labels(await _app.Popup<PopupPage>()));
         }
 
         [Fact]
         public async Task WarningsBoxListsTheSeedWarningsAndDownloadsADocument()
         {
-            var vm = (DashboardViewModel)(await Open<DashboardView>()).BindingContext;
+            var vm = (DashboardViewModel)(await _app.Open<DashboardView>()).BindingContext;
             var shown = _app.ScreenMark();
 
             await _app.Run(() => { vm.BtnAlertsCommand.Execute(null); return Task.CompletedTask; });
-            var box = await Popup<PopupPage>();
+            var box = await _app.Popup<PopupPage>();
             Assert.Contains("Bem-vindos", Labels(box));
             Assert.Contains("Formação de segurança", Labels(box));
             await _app.Run(() => Click(box, "regulamento.txt"));
@@ -160,7 +160,7 @@ namespace access.track.Tests
         public async Task ApprovingWithNoneSelectedDoesNothing()
         {
             var id = Add(3, DateTime.Now.AddMinutes(-1));
-            var page = await Open<AttendanceListView>();
+            var page = await _app.Open<AttendanceListView>();
             var vm = (AttendanceListViewModel)page.BindingContext;
             await Row(page, id);
             var shown = _app.ScreenMark();
@@ -191,13 +191,6 @@ namespace access.track.Tests
             lock (_app.Server.Store) return _app.Server.Store.Movements.Where(m => ids.Contains(m.IdMoviments)).ToList();
         }
 
-        private async Task<Page> Open<T>() where T : Page
-        {
-            var main = await _app.LoginAs("admin", "admin123");
-            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(T)); return Task.CompletedTask; });
-            return await _app.WaitForPage<T>();
-        }
-
         /// <summary>The page's list row for a movement, once listed.</summary>
         private async Task<MovimentsListModel> Row(Page page, Guid id)
         {
@@ -212,12 +205,6 @@ namespace access.track.Tests
             var cell = (ViewCell)Descendants(page).OfType<ListView>().Single().ItemTemplate.CreateContent();
             cell.BindingContext = item;
             return Descendants(cell.View).OfType<Label>().Select(l => l.Text).ToList();
-        }
-
-        private async Task<T> Popup<T>() where T : PopupPage
-        {
-            await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is T, typeof(T).Name);
-            return (T)PopupNavigation.Instance.PopupStack.Last();
         }
 
         private static List<string> Labels(Element root) => Descendants(root).OfType<Label>().Select(l => l.Text).ToList();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
@@ -11,6 +12,7 @@ using access.track.Views;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
+using static access.track.Tests.AppHarness;
 
 namespace access.track.Tests
 {
@@ -150,20 +152,62 @@ namespace access.track.Tests
         [Fact]
         public async Task AboutShowsTheVersion()
         {
-            var main = await _app.LoginAs("maria", "maria123");
-            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(AboutView)); return Task.CompletedTask; });
-
-            var about = await _app.WaitForPage<AboutView>();
+            var about = await _app.Open<AboutView>(await _app.LoginAs("maria", "maria123"));
             var texts = await _app.Get(() => ((StackLayout)about.Content).Children.OfType<Label>().Select(l => l.Text).ToList());
             Assert.Contains(VersionTracking.CurrentVersion, texts);
             Assert.False(string.IsNullOrEmpty(VersionTracking.CurrentVersion));
         }
 
-        private async Task<MySettingsViewModel> OpenSettings(MainViewModel main)
+        [Fact]
+        public async Task ASecondFactorUserGetsTheCodePageAndAStartWithThatLoginShowsTheLoginPage()
         {
-            await _app.Run(() => { main.SelectedMenuItem = main.MenuItems.Single(i => i.ViewType == typeof(MySettingsView)); return Task.CompletedTask; });
-            return (MySettingsViewModel)(await _app.WaitForPage<MySettingsView>()).BindingContext;
+            var maria = _app.Server.Store.Users.Single(u => u.Username == "maria");
+            var login = await _app.AtLoginPage();
+            lock (_app.Server.Store) maria.Need2FA = true;
+            try
+            {
+                await _app.Run(() => Submit(login, "maria", "maria123", "DEMO"));
+                await _app.WaitForPage<SendTwoFactorCodeView>();
+            }
+            finally
+            {
+                lock (_app.Server.Store) maria.Need2FA = false;
+            }
+
+            await _app.StartApp();
+
+            Assert.NotSame(login, await _app.WaitForPage<LoginView>());
         }
+
+        [Fact]
+        public async Task TheHeadersPhotoOpensTheUsersOwnEmployeeDetail()
+        {
+            var main = await _app.LoginAs("maria", "maria123");
+            var photo = await _app.Get(() => Descendants(_app.CurrentPages().OfType<MainView>().Single().Master).OfType<Image>().First(i => i.GestureRecognizers.Count > 0));
+
+            await _app.Do(() => ((TapGestureRecognizer)photo.GestureRecognizers[0]).SendTapped(photo));
+
+            var detail = await _app.WaitForPage<EmployeesDetailView>();
+            var texts = await _app.Get(() => Descendants(detail).OfType<Label>().Select(l => l.Text).ToList());
+            Assert.Contains("Maria João Costa", texts);
+        }
+
+        [Fact]
+        public async Task TheMailboxButtonShowsTheUsersMessages()
+        {
+            var main = await _app.LoginAs("admin", "admin123");
+            var store = _app.Server.Store;
+            List<string> messages;
+            lock (store) messages = store.MailBox.Where(m => m.IdEmployees == store.Users.Single(u => u.Username == "admin").IdEmployees).Select(m => m.Message).OrderBy(m => m).ToList();
+            Assert.NotEmpty(messages);
+
+            await _app.Do(() => Tap(_app.CurrentPages().OfType<MainView>().Single().Master, L.Localize("MailBox")));
+
+            var box = await _app.Popup<MailBoxView>();
+            await _app.WaitUntil(() => box.MailBox.Select(m => m.Message).OrderBy(m => m).SequenceEqual(messages), "the messages");
+        }
+
+        private async Task<MySettingsViewModel> OpenSettings(MainViewModel main) => (MySettingsViewModel)(await _app.Open<MySettingsView>(main)).BindingContext;
 
         private static Task Submit(LoginView login, string user, string password, string client)
         {
@@ -173,7 +217,5 @@ namespace access.track.Tests
             vm.Client = client;
             return Execute(vm.LoginCommand);
         }
-
-        private static Task Execute(System.Windows.Input.ICommand command) => ((access.track.Core.Threading.AsyncCommand)command).ExecuteAsync();
     }
 }
