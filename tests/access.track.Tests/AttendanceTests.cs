@@ -70,7 +70,7 @@ namespace access.track.Tests
         [Fact]
         public async Task AClockInShowsItsNotificationInTheAppsChannel()
         {
-            var vm = await Open<AttendanceView, AttendanceViewModel>(await _app.LoginAs("maria", "maria123"));
+            var vm = await Open<AttendanceView, AttendanceViewModel>(await _app.LoginAs("admin", "admin123"));
             var shown = _app.ScreenMark();
 
             await Run(vm.SendMovimentInWorkCommand);
@@ -88,7 +88,7 @@ namespace access.track.Tests
             {
                 await _app.StartApp();
                 offline = (AttendanceOfflineViewModel)(await _app.WaitForPage<AttendanceOfflineView>()).BindingContext;
-                await Run(offline.SendMovimentInWorkCommand);
+                await Run(offline.SendMovimentOutTaskCommand);
             });
             Assert.Contains(DependencyResolver.Resolve<IDataStorageService>().RetrieveMovimentList(), m => !m.Sended && m.Offline && m.Date >= before);
             Assert.Empty(Made(Maria, before));
@@ -97,7 +97,7 @@ namespace access.track.Tests
             await _app.Open<AttendanceView>(await _app.WaitForNewMain(main));
 
             await _app.WaitUntil(() => Made(Maria, before).Length == 1, "sent");
-            Assert.Equal((StaticOidsTimetrack.oidMovimentsTypeEntryWork, true), (Made(Maria, before)[0].MovimentType.ToString(), Made(Maria, before)[0].Offline));
+            Assert.Equal((StaticOidsTimetrack.oidMovimentsTypeTaskStop, true), (Made(Maria, before)[0].MovimentType.ToString(), Made(Maria, before)[0].Offline));
         }
 
         [Fact]
