@@ -189,6 +189,7 @@ namespace access.track.Tests
             await _app.Do(() =>
             {
                 var schedules = popup.FindByName<Picker>("schedulePicker");
+                Assert.Contains("Manhã", schedules.Items);
                 schedules.SelectedItem = schedules.ItemsSource.Cast<ScheduleDto>().Single(s => s.Name == "Manhã");
                 popup.FindByName<Editor>("descricaoEntry").Text = "Consulta médica";
                 Tap(popup, "OK");
