@@ -97,7 +97,8 @@ namespace access.track.Tests
             await _app.Open<AttendanceView>(await _app.WaitForNewMain(main));
 
             await _app.WaitUntil(() => Made(Maria, before).Length == 1, "sent");
-            Assert.Equal((StaticOidsTimetrack.oidMovimentsTypeTaskStop, true), (Made(Maria, before)[0].MovimentType.ToString(), Made(Maria, before)[0].Offline));
+            var sent = Made(Maria, before)[0];
+            Assert.Equal((StaticOidsTimetrack.oidMovimentsTypeTaskStop, true), (sent.MovimentType.ToString(), sent.Offline));
         }
 
         [Fact]

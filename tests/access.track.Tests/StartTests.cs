@@ -182,7 +182,7 @@ namespace access.track.Tests
         [Fact]
         public async Task TheHeadersPhotoOpensTheUsersOwnEmployeeDetail()
         {
-            var main = await _app.LoginAs("maria", "maria123");
+            await _app.LoginAs("maria", "maria123");
             var photo = await _app.Get(() => Descendants(_app.CurrentPages().OfType<MainView>().Single().Master).OfType<Image>().First(i => i.GestureRecognizers.Count > 0));
 
             await _app.Do(() => ((TapGestureRecognizer)photo.GestureRecognizers[0]).SendTapped(photo));
@@ -195,10 +195,11 @@ namespace access.track.Tests
         [Fact]
         public async Task TheMailboxButtonShowsTheUsersMessages()
         {
-            var main = await _app.LoginAs("admin", "admin123");
+            await _app.LoginAs("admin", "admin123");
             var store = _app.Server.Store;
+            var own = store.Users.Single(u => u.Username == "admin").IdEmployees;
             List<string> messages;
-            lock (store) messages = store.MailBox.Where(m => m.IdEmployees == store.Users.Single(u => u.Username == "admin").IdEmployees).Select(m => m.Message).OrderBy(m => m).ToList();
+            lock (store) messages = store.MailBox.Where(m => m.IdEmployees == own).Select(m => m.Message).OrderBy(m => m).ToList();
             Assert.NotEmpty(messages);
 
             await _app.Do(() => Tap(_app.CurrentPages().OfType<MainView>().Single().Master, L.Localize("MailBox")));

@@ -741,7 +741,7 @@ namespace access.track.ViewModels
                         return;
                     }
 
-                    await WebRequestExecuter.Execute(AddOrUpdateApprovals);
+                    await ((AsyncCommand)AddOrUpdateApprovalsCommand).ExecuteAsync();
                     FilterMovimentsCommand.Execute(null);
                 }
                 else
@@ -770,7 +770,7 @@ namespace access.track.ViewModels
                         return;
                     }
 
-                    await WebRequestExecuter.Execute(DeleteAbsences);
+                    await ((AsyncCommand)DeleteAbsencesCommand).ExecuteAsync();
                     FilterMovimentsCommand.Execute(null);
                 }
                 else
