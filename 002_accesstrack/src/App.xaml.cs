@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using access.track.ApiClient;
 using access.track.Core.Dependency;
@@ -66,15 +67,35 @@ namespace access.track
 
             if (application?.CanteenMode == true)
             {
-                await navigationService.SetDetailPageAsync(typeof(LoginCanteenModeView));
+                await SelectMenuEntryAsync(navigationService, typeof(LoginCanteenModeView));
             }
             else if (application?.TaskManagementMode == true)
             {
-                await navigationService.SetDetailPageAsync(typeof(LoginTaskManagementView));
+                await SelectMenuEntryAsync(navigationService, typeof(LoginTaskManagementView));
             }
-            else if ((Current?.MainPage as MasterDetailPage ?? (Current?.MainPage as NavigationPage)?.RootPage as MasterDetailPage)?.Detail is NavigationPage detail)
+            else if (MainMasterDetailPage?.Detail is NavigationPage detail)
             {
                 await detail.PopToRootAsync();
+            }
+        }
+
+        private static MasterDetailPage MainMasterDetailPage => Current?.MainPage as MasterDetailPage ?? (Current?.MainPage as NavigationPage)?.RootPage as MasterDetailPage;
+
+        /// <summary>
+        /// Selects the mode's entry in the menu, which opens its page and marks the entry; when that
+        /// entry is already selected, its page is set again.
+        /// </summary>
+        private static async Task SelectMenuEntryAsync(INavigationService navigationService, System.Type viewType)
+        {
+            var menu = MainMasterDetailPage?.BindingContext as MainViewModel;
+            var entry = menu?.MenuItems?.FirstOrDefault(item => item.ViewType == viewType);
+            if (entry != null && entry != menu.SelectedMenuItem)
+            {
+                menu.SelectedMenuItem = entry;
+            }
+            else
+            {
+                await navigationService.SetDetailPageAsync(viewType);
             }
         }
 

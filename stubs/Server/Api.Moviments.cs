@@ -133,7 +133,7 @@ namespace Server
         {
             var day = c.Date("date").Date;
             int inside = 0, late = 0, lateOut = 0, onBreak = 0, fault = 0, vacation = 0, absences = 0, extra = 0, others = 0;
-            foreach (var e in c.S.Employees.Where(x => x.Enable))
+            foreach (var e in c.S.EmployeesOf(c.Str("client")))
             {
                 var moves = c.S.Movements.Where(m => m.IdEmployee == e.IdEmployees && !m.Ignored && m.Date.Date == day).OrderBy(m => m.Date).ToList();
                 var sch = ScheduleOn(c.S, e, day);

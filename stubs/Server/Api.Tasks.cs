@@ -20,7 +20,7 @@ namespace Server
         }
 
         /// <summary>The employee with that number and password (an empty table when either is wrong).</summary>
-        static object GetEmployeeByNumberAndPassword(Call c) => Rows(c.S.Employees.Where(e => e.Enable && e.Number.ToString() == c.Str("number").Trim() && !string.IsNullOrEmpty(e.Password) && e.Password == c.Str("password"))
+        static object GetEmployeeByNumberAndPassword(Call c) => Rows(c.S.EmployeesOf(c.Str("client")).Where(e => e.Number.ToString() == c.Str("number").Trim() && !string.IsNullOrEmpty(e.Password) && e.Password == c.Str("password"))
             .Select(e => Row("idEmployees", e.IdEmployees, "number", e.Number, "name", e.Name, "department", c.S.DepartmentName(e), "photo", e.Photo)));
 
         /// <summary>One row per task of the sector and machine of the sector (a task with no machine when the sector has none); filterTask matches code or name.</summary>

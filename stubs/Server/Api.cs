@@ -201,7 +201,7 @@ namespace Server
         static object GetEmployeeFromCard(Call c)
         {
             var card = c.Str("number").Trim();
-            return Rows(c.S.Employees.Where(e => e.Enable && e.Cards.Any(k => string.Equals(k, card, StringComparison.OrdinalIgnoreCase)))
+            return Rows(c.S.EmployeesOf(c.Str("client")).Where(e => e.Cards.Any(k => string.Equals(k, card, StringComparison.OrdinalIgnoreCase)))
                 .Select(e => Row("idEmployees", e.IdEmployees, "number", e.Number, "name", e.Name, "department", c.S.DepartmentName(e), "photo", e.Photo, "cardNumber", card)));
         }
 

@@ -20,7 +20,7 @@ namespace Server
     public class DepartmentRec { public Guid IdDepartment, IdFather; public string Name, Description; }
     public class EmployeeRec
     {
-        public Guid IdEmployees, IdDepartment, IdSchedules; public int Number; public string Name, Photo, CompanyMobilePhone, CompanyPhone, CompanyEmail,
+        public Guid IdEmployees, IdDepartment, IdSchedules; public int Number; public string Client, Name, Photo, CompanyMobilePhone, CompanyPhone, CompanyEmail,
             Nationality, Address, PostalCode, City, Country, ProfileName, Password; public DateTime DateBirth; public bool Enable = true;
         public List<string> Cards = new(); public double VacationDays = 22, PreviousYearDays, HoursPackageMinutes;
     }
@@ -108,11 +108,14 @@ namespace Server
         public UserRec User(string id) => Users.FirstOrDefault(u => Guid.TryParse(id, out var g) && u.IdUsers == g);
         public string DepartmentName(EmployeeRec e) => Departments.FirstOrDefault(d => d.IdDepartment == e.IdDepartment)?.Name ?? "";
 
-        /// <summary>The employees a user may see: its list, or every enabled employee when the list is empty; an unknown user sees all.</summary>
+        /// <summary>The enabled employees of a client.</summary>
+        public IEnumerable<EmployeeRec> EmployeesOf(string client) => Employees.Where(e => e.Enable && string.Equals(e.Client, client, StringComparison.OrdinalIgnoreCase));
+
+        /// <summary>The employees a user may see: its list, or every enabled employee of its client when the list is empty; an unknown user sees all.</summary>
         public List<EmployeeRec> Visible(string idUser)
         {
             var u = User(idUser);
-            return Employees.Where(e => e.Enable && (u == null || u.Employees.Count == 0 || u.Employees.Contains(e.IdEmployees) || e.IdEmployees == u.IdEmployees)).OrderBy(e => e.Number).ToList();
+            return (u == null ? Employees.Where(e => e.Enable) : EmployeesOf(u.Client).Where(e => u.Employees.Count == 0 || u.Employees.Contains(e.IdEmployees) || e.IdEmployees == u.IdEmployees)).OrderBy(e => e.Number).ToList();
         }
 
         public string Token(FileRec f) { var t = Guid.NewGuid().ToString("N"); Tokens[t] = f; return t; }

@@ -46,7 +46,8 @@ namespace access.track.Tests
         [Fact]
         public async Task WithATwoSecondTimeOutAndNoInteractionTheKioskPageComesBack()
         {
-            await _app.Open<MySettingsView>(await _app.InMode(canteen: true));
+            var main = await _app.InMode(canteen: true);
+            await _app.Open<MySettingsView>(main);
             var timeOut = Context.LoginInfo.Application.InactivityTimeOut;
             try
             {
@@ -56,6 +57,7 @@ namespace access.track.Tests
 
                 await _app.WaitForPage<LoginCanteenModeView>();
                 Assert.InRange(watch.ElapsedMilliseconds, 1900, 10000);
+                Assert.Equal(typeof(LoginCanteenModeView), main.SelectedMenuItem.ViewType);
             }
             finally
             {

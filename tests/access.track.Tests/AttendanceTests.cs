@@ -128,7 +128,7 @@ namespace access.track.Tests
         {
             var vm = await Open<AttendanceMultipleView, AttendanceMultipleViewModel>(await _app.LoginAs("admin", "admin123"));
             var before = DateTime.Now;
-            var picked = Store.Employees.Where(e => e.Number >= 3).Select(e => e.IdEmployees).ToList();
+            var picked = Store.Employees.Where(e => e.Number is 3 or 4).Select(e => e.IdEmployees).ToList();
 
             var picking = Run(vm.selectEmployeesCommand);
             await _app.WaitUntil(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is PopUpEmployeesPickerView && PopUpEmployeesPickerView.popupTask?.Task.IsCompleted == false, "employee picker");

@@ -129,6 +129,7 @@ namespace access.track.Tests
             var shown = await _app.WaitForPage<MySettingsView>();
             var context = DependencyResolver.Resolve<IApplicationContext>();
             Assert.Equal("pt-PT", context.Configuration.Localization.CurrentLanguage.Name);
+            Assert.Equal("pt-PT", await _app.Get(() => CultureInfo.CurrentUICulture.Name));
             var culture = CultureInfo.CurrentCulture;
             try
             {
@@ -136,6 +137,7 @@ namespace access.track.Tests
 
                 await _app.WaitUntil(() => _app.CurrentPages().OfType<MySettingsView>().Any(p => p != shown));
                 Assert.Equal("en", context.Configuration.Localization.CurrentLanguage.Name);
+                Assert.Equal("en", await _app.Get(() => CultureInfo.CurrentUICulture.Name));
             }
             finally
             {

@@ -39,8 +39,9 @@ namespace Android.OS
             Prepare();
             MainLooper = current;
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(current));
-            // The device's locale is the process's culture, as the app's process starts with it on Android.
-            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = Android.Host.DeviceSettings.Locale;
+            // The device's locale is the process's default culture, as the app's process starts with it on Android;
+            // the main thread keeps no culture of its own, so it follows the app's later changes to the defaults.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = Android.Host.DeviceSettings.Locale;
         }
 
         // Runs the calling thread's queue until Quit. An exception thrown by a message ends the loop and
