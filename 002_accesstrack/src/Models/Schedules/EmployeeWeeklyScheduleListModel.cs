@@ -251,7 +251,7 @@ namespace access.track.Models.Schedules
             set
             {
                 _isSelected = value;
-                RaisePropertyChanged("_isSelected");
+                RaisePropertyChanged("isSelected");
             }
         }
         #endregion
