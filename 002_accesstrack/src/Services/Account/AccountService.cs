@@ -61,7 +61,8 @@ namespace access.track.Services.Account
             if (result != null)
             {
                 await AuthenticateSucceed(result);
-                await _dataStorageService.StoreResultLoginAsync(result);
+                if (string.IsNullOrEmpty(result.messageResult))
+                    await _dataStorageService.StoreResultLoginAsync(result);
             }
             else
             {
@@ -139,10 +140,14 @@ namespace access.track.Services.Account
                         var messageFinal = (string)jsonResult.message;
                         ResultLoginDto WrongAuthenticateResult = new ResultLoginDto();
                         WrongAuthenticateResult.messageResult = messageFinal;
-                        return WrongAuthenticateResult;
+                        return string.IsNullOrEmpty(messageFinal) ? null : WrongAuthenticateResult;
                     }
                 }
                 catch (Flurl.Http.FlurlHttpException e)
+                {
+                    return null;
+                }
+                catch (HttpRequestException)
                 {
                     return null;
                 }
