@@ -367,6 +367,7 @@ namespace access.track.ViewModels
                 {
                     // Tratar exceção inesperada 
                     Console.WriteLine($"Error fetching data: {ex.Message}");
+                    throw;
 
                 }
                 finally
@@ -864,7 +865,7 @@ namespace access.track.ViewModels
 
         /// <summary>
         /// Toggles the date direction on each call. Records on the same date order by task code,
-        /// then name, then Hour.
+        /// then name, then time of day.
         /// </summary>
         async void SortAllAsync(object obj)
         {
@@ -881,7 +882,7 @@ namespace access.track.ViewModels
                     Moviments = new ObservableRangeCollection<MovimentsListModel>(Moviments.OrderBy(x => x.FullDate.Date)
                                                        .ThenBy(x => x.WorkCode)
                                                        .ThenBy(x => x.FullName)
-                                                       .ThenBy(x => x.Hour));
+                                                       .ThenBy(x => x.FullDate.TimeOfDay));
                     if (Services.ThemeService.Instance.IsDarkTheme())
                     {
                         SortImage = "resource://access.track.UI.Assets.Images.SVG.botao_ordenar_grid_data_up_w.svg";
@@ -897,7 +898,7 @@ namespace access.track.ViewModels
                     Moviments = new ObservableRangeCollection<MovimentsListModel>(Moviments.OrderByDescending(x => x.FullDate.Date)
                                                        .ThenBy(x => x.WorkCode)
                                                        .ThenBy(x => x.FullName)
-                                                       .ThenBy(x => x.Hour));
+                                                       .ThenBy(x => x.FullDate.TimeOfDay));
                     if (Services.ThemeService.Instance.IsDarkTheme())
                     {
                         SortImage = "resource://access.track.UI.Assets.Images.SVG.botao_ordenar_grid_data_w.svg";
