@@ -36,11 +36,18 @@ namespace access.track.Tests
         {
             var vm = await Offline();
             await _app.WaitUntil(() => vm.EmployeesListPicker.Count > 0, "employees");
-            var employee = await _app.Get(() => vm.EmployeesListPicker.Last());
+            var (employee, next) = await _app.Get(() => (vm.EmployeesListPicker.Last(), vm.EmployeesListPicker.First()));
 
             Host.Tag(employee.Number.ToString());
 
             await _app.WaitUntil(() => employee.IsSelected && vm.labelSelectEmployees == $"{LocalTranslationHelper.Localize("SelectEmployee")}: 1", "employee selected");
+
+            // Once the movement is stored, the next badge selects its employee alone.
+            await _app.Run(() => AppHarness.Execute(vm.SendMovimentOutTaskCommand));
+            Host.Tag(next.Number.ToString());
+
+            await _app.WaitUntil(() => next.IsSelected && vm.labelSelectEmployees == $"{LocalTranslationHelper.Localize("SelectEmployee")}: 1", "next employee selected");
+            Assert.False(employee.IsSelected);
         }
 
         [Fact]

@@ -311,7 +311,7 @@ namespace access.track.ViewModels
                     // Only the first record is read, and its text is treated as the employee
                     // number.
                     var record = tagInfo.Records[0];
-                    await Task.Run(() => GetEmployeeFromNFCTag(GetMessage(record)));
+                    await GetEmployeeFromNFCTag(GetMessage(record));
                 }
             }
             catch (Exception ex)
@@ -508,9 +508,10 @@ namespace access.track.ViewModels
                 await Utils.StoreMovimentAsync(addMovimentRequest);
                 Utils.ShowUserMessageResult(DateTime.Now, MovimentType.ToString(), true, true, "", "", false);
                 // Clearing the ids makes the next movement default to the logged-in employee. The
-                // picker's IsSelected flags are left as they are, and the picker button resyncs
-                // them from this list.
+                // picker's IsSelected flags are cleared as well, so later badge scans start from
+                // an empty selection.
                 _employeesIdList.Clear();
+                foreach (var employee in EmployeesListPicker) employee.IsSelected = false;
 				labelSelectEmployees = string.Format(LocalTranslationHelper.Localize("SelectEmployee"));
 				labelSelectEmployeesColor = (Color)Xamarin.Forms.Application.Current.Resources["TaskManagementRed"];
 
@@ -568,10 +569,10 @@ namespace access.track.ViewModels
 
                     SelectedTaskChild = TasksChild.Where(x => x.selectedTask).ToList().FirstOrDefault();
 
-                    // This walk runs only when no father is selected. It follows idParent up
-                    // through child tasks until it reaches a father, and stops when the parent id
-                    // is in neither list.
-                    if (SelectedTaskChild != null && SelectedTaskFather == null)
+                    // This walk runs only when no father, or the default "Time" entry, is
+                    // selected. It follows idParent up through child tasks until it reaches a
+                    // father, and stops when the parent id is in neither list.
+                    if (SelectedTaskChild != null && (SelectedTaskFather == null || SelectedTaskFather.code == "0"))
                     {
                         bool findFather = false;
                         var SelectedTaskChildIdParent = SelectedTaskChild.idParent;
