@@ -281,16 +281,16 @@ namespace access.track.ViewModels
                 // previous values stay.
                 if ((VacationEmployeeStatus is not null) && (string.IsNullOrEmpty(VacationEmployeeStatus.LabelTotalVacationsMarked) == false))
                 {
-                    // Parsing uses the current culture, so "." is first turned into "," for a
-                    // comma decimal separator, as in "22.5" becoming "22,5". A value that fails to
+                    // Parsing uses the invariant culture, so "," is first turned into "." for a
+                    // point decimal separator, as in "22,5" becoming "22.5". A value that fails to
                     // parse leaves its field at 0.
-                    double.TryParse(VacationEmployeeStatus.LabelTotalVacations.Replace(".", ","), out _totalVacations);
-                    double.TryParse(VacationEmployeeStatus.LabelOlder.Replace(".", ","), out _totalOrder);
-                    double.TryParse(VacationEmployeeStatus.LabelTotalVacationsMarked.Replace(".", ","), out _totalVacationsMarked);
-                    double.TryParse(VacationEmployeeStatus.LabelTotalVacationsApproved.Replace(".", ","), out _totalVacationsApproved);
-                    double.TryParse(VacationEmployeeStatus.LabelAbsenceAsVacations.Replace(".", ","), out _absenceAsVacations);
-                    double.TryParse(VacationEmployeeStatus.LabelNumberDaysNextYear.Replace(".", ","), out _numberDaysNextYear);
-                    double.TryParse(VacationEmployeeStatus.LabelNumberAbsences.Replace(".", ","), out _numberAbsences);
+                    double.TryParse(VacationEmployeeStatus.LabelTotalVacations.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalVacations);
+                    double.TryParse(VacationEmployeeStatus.LabelOlder.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalOrder);
+                    double.TryParse(VacationEmployeeStatus.LabelTotalVacationsMarked.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalVacationsMarked);
+                    double.TryParse(VacationEmployeeStatus.LabelTotalVacationsApproved.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalVacationsApproved);
+                    double.TryParse(VacationEmployeeStatus.LabelAbsenceAsVacations.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _absenceAsVacations);
+                    double.TryParse(VacationEmployeeStatus.LabelNumberDaysNextYear.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _numberDaysNextYear);
+                    double.TryParse(VacationEmployeeStatus.LabelNumberAbsences.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _numberAbsences);
 
                     var selected = Convert.ToDouble(SelectedDates.Count);
 
