@@ -233,7 +233,8 @@ namespace access.track.ViewModels
                 this.RaisePropertyChanged(() => UserInput);
 
                 Model = (EmployeeResult)navigationData;
-                Model.PhotoUri = Model.PhotoUri.AbsoluteUri.Contains("media-host.example") ? new Uri(Model.PhotoUri.AbsoluteUri.ToString().Replace("https", "http")) : Model.PhotoUri;
+                if (Model != null)
+                    Model.PhotoUri = Model.PhotoUri.AbsoluteUri.Contains("media-host.example") ? new Uri(Model.PhotoUri.AbsoluteUri.ToString().Replace("https", "http")) : Model.PhotoUri;
             });
         }
 
@@ -381,8 +382,11 @@ namespace access.track.ViewModels
                     _selectedItem.FontAttributes = FontAttributes.None;
                     _selectedItem.FontFamily = "AvenirNext-DemiBold";
                 }
-                value.FontAttributes = FontAttributes.Bold;
-                value.FontFamily = "AvenirNext-Bold";
+                if (value != null)
+                {
+                    value.FontAttributes = FontAttributes.Bold;
+                    value.FontFamily = "AvenirNext-Bold";
+                }
 
                 _selectedItem = value;
             }
