@@ -82,7 +82,7 @@ namespace access.track.ViewModels
 
         /// <summary>
         /// Each change starts a delayed search. Only the latest text survives the wait, so typing
-        /// quickly triggers one reload rather than one per keystroke.
+        /// quickly triggers one search rather than one per keystroke.
         /// </summary>
         public string FilterText
         {
@@ -215,7 +215,10 @@ namespace access.track.ViewModels
             try
             {
                 if (_isInitialized)
+                {
+                    EmployeesTotal.Clear();
                     await FetchDataAsync();
+                }
             }
             catch { }
             finally { IsBusy = false; }
@@ -290,7 +293,7 @@ namespace access.track.ViewModels
 
         /// <summary>
         /// Waits 300 ms, plus 1000 ms more for non-empty text. If the text changed during the wait,
-        /// this call quits and the newer one reloads. Cleared text reloads after 300 ms only.
+        /// this call quits and the newer one searches. Cleared text restores the list after 300 ms only.
         /// </summary>
         private async Task SearchWithDelayAsync(string filterText)
         {
@@ -302,7 +305,7 @@ namespace access.track.ViewModels
                     return;
             }
 
-            await FetchDataAsync(true);
+            await PerformSearch(filterText);
         }
 
         /// <summary>
