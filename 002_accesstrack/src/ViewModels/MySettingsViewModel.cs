@@ -308,11 +308,12 @@ namespace access.track.ViewModels
 
             try
             {
-                // If either mode is on, this leaves to normal mode. Only TaskManagementMode is
-                // reset; CanteenMode keeps its value.
+                // If either mode is on, this leaves to normal mode. Both TaskManagementMode and
+                // CanteenMode are reset.
                 if (_applicationContext.LoginInfo.Application.CanteenMode || _applicationContext.LoginInfo.Application.TaskManagementMode)
                 {
                     _applicationContext.LoginInfo.Application.TaskManagementMode = false;
+                    _applicationContext.LoginInfo.Application.CanteenMode = false;
                     await SetBusyAsync(async () =>
                     {
                         // Login info is stored before the main page is replaced.
