@@ -206,7 +206,7 @@ namespace access.track.ViewModels.Schedules
         public static int GetWeeks(DateTime month, DayOfWeek startOfWeek)
         {
             DateTime start = new DateTime(month.Year, month.Month, 1);
-            int diff = ((int)startOfWeek - (int)month.DayOfWeek) % 7;
+            int diff = ((int)startOfWeek - (int)start.DayOfWeek + 7) % 7;
             DateTime firstDayOfTheWeek = start.AddDays(diff);
             int totalWeeks = 0;
             DateTime current = firstDayOfTheWeek;
