@@ -86,7 +86,14 @@ namespace access.track.ViewModels
             {
                 // If the notification or the first alert throws, one more alert is tried with a
                 // 5-second window.
-                await DisplayAlertForXSeconds(title, MovTypeText, "Ok", 5, usePopUpMessage);
+                try
+                {
+                    await DisplayAlertForXSeconds(title, MovTypeText, "Ok", 5, usePopUpMessage);
+                }
+                catch
+                {
+                    // Ignore
+                }
             }
 
         }
@@ -519,11 +526,13 @@ namespace access.track.ViewModels
 
             if (storedMoviments.Count > 0)
             {
+                try
+                {
                 foreach (var movement in storedMoviments)
                 {
                     // Any punch posted below is marked Sended whether accepted or not, so a
-                    // refused punch is never posted again. There is no catch: if a call throws,
-                    // none of this run's marks reach storage.
+                    // refused punch is never posted again. If a call throws, the marks made
+                    // so far in this run are still written to storage.
                     if (!movement.Sended && string.IsNullOrEmpty(movement.ReasonNotAccepted))
                     {
                         var result = await movimentsAppService.AddMovimentFromMobile(movement);
@@ -558,11 +567,14 @@ namespace access.track.ViewModels
                         movement.Sended = true;
                     }
                 }
-
+                }
+                finally
+                {
                 // The whole list is written back, including punches sent in earlier runs, so their
                 // flags and reasons persist.
                 dataStorageService.ClearMovimentList();
                 await dataStorageService.StoreMovimentListAsync(storedMoviments);
+                }
 
 
                 string message = string.Empty;
