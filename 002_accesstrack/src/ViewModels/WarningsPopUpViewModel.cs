@@ -42,6 +42,8 @@ namespace access.track.ViewModels
         private async System.Threading.Tasks.Task RefreshWarningsAsync()
         {
             IsBusy = true;
+            try
+            {
             
                 // A null result leaves the current list untouched. Any other result clears and
                 // rebuilds it.
@@ -81,6 +83,11 @@ namespace access.track.ViewModels
                         _groupWarning.Add(newGroup);
                     }
                 }
+            }
+            finally
+            {
+                IsBusy = false;
+            }
             
         }
     }
