@@ -70,9 +70,8 @@ namespace access.track.Views
                 RaisePropertyChanged(nameof(SelectedEmployee));
 
 
-                // The setter mirrors the name onto the button, so any value assigned must be
-                // non-null.
-                employeePicker.Text = SelectedEmployee.Name;
+                // The setter mirrors the name onto the button; a null value clears it.
+                employeePicker.Text = SelectedEmployee?.Name;
 
             }
         }
@@ -257,7 +256,7 @@ namespace access.track.Views
                     if (Employees != null && Employees.Count > 0 && _expense.IdEmployees != Guid.Empty)
                     {
                         SelectedEmployee = Employees.FirstOrDefault(x => x.IdEmployees == _expense.IdEmployees);
-                        employeePicker.Text = SelectedEmployee.Name;
+                        employeePicker.Text = SelectedEmployee?.Name;
                     }
                 }
 
@@ -451,10 +450,9 @@ namespace access.track.Views
                             using (var stream = await fileResult.OpenReadAsync())
                             {
 
-                                // This awaits the ContinueWith task, not the upload. A failed
-                                // upload is therefore not rethrown here, and the loop and the
-                                // expense save carry on. The stream is disposed only after the
-                                // continuation finishes.
+                                // This awaits the ContinueWith task, which rethrows a failed
+                                // upload, so the loop and the expense save stop. The stream is
+                                // disposed only after the continuation finishes.
                                 await _proxyFileUploadControllerService.UploadFile(content =>
                                 {
                                     content.AddFile(fileResult.FileName, stream, fileResult.FileName, bufferSize: 4096);
@@ -466,7 +464,7 @@ namespace access.track.Views
 
                                 }).ContinueWith(uploadResult =>
                                 {
-
+                                    uploadResult.GetAwaiter().GetResult();
                                 });
                             }
                         }
@@ -475,7 +473,7 @@ namespace access.track.Views
 
                     _expense.RequestDate = dateEntry.Date;
 
-                    _expense.IdEmployees = SelectedEmployee.IdEmployees;
+                    _expense.IdEmployees = SelectedEmployee != null ? SelectedEmployee.IdEmployees : Guid.Parse(idEmployee);
 
                     // A comma becomes the decimal point: "12,5" gives 12.5. Text holding both,
                     // such as "1,234.5", becomes "1.234.5". Convert.ToDecimal then throws, and the
@@ -553,13 +551,13 @@ namespace access.track.Views
             if (confirm)
             {
                 await _expenseAppService.DeleteExpenseFiles(_accessTokenManager.ResultLogin.UserDto.Client, _expense.Id);
-            }
 
-            // Runs whether or not the user confirmed. Declining still drops pending picks and
-            // empties the on-screen list, while the server files remain.
-            localfilesListPicker.Clear();
-            ExpenseAttachmentList.Clear();
-            RequestFilesListView.ItemsSource = null;
+                // Runs only when the user confirmed: drops pending picks and empties the
+                // on-screen list.
+                localfilesListPicker.Clear();
+                ExpenseAttachmentList.Clear();
+                RequestFilesListView.ItemsSource = null;
+            }
 
 
         }
@@ -623,8 +621,8 @@ namespace access.track.Views
                     this.Employees.Clear();
                     this.Employees = resultFromPopUp;
                     // At least one returned employee must have IsSelected set. If none does, the
-                    // setter stores null and then throws on Name, and the empty catch leaves the
-                    // previous name on the button.
+                    // setter stores null and the next line throws on Name, and the empty catch
+                    // leaves the previous name on the button.
                     SelectedEmployee = Employees.Where(x => x.IsSelected == true).FirstOrDefault();
                     employeePicker.Text = SelectedEmployee.Name;
 
