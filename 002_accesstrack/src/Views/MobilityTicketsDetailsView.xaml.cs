@@ -88,8 +88,8 @@ namespace access.track.Views
 
                 if (_materialRequest != null && !string.IsNullOrEmpty(_materialRequest.idEmployees))
                 {
-                    // The setter reads Name, so a stored id that matches no listed employee
-                    // throws. The catch below then skips the remaining steps.
+                    // A stored id that matches no listed employee leaves no employee
+                    // selected.
                     SelectedEmployee = _accessTokenManager.ResultLogin.EmployeeList.Where(x => x.IdEmployees.Equals(Guid.Parse(_materialRequest.idEmployees))).FirstOrDefault();
                 }
                 else
@@ -129,6 +129,8 @@ namespace access.track.Views
         {
             try
             {
+                materialRequestFilesList.Clear();
+                materialRequestMessageLists.Clear();
                 if (materialRequest != null)
                 {
                     descricaoEntry.Text = materialRequest.description;
@@ -142,7 +144,7 @@ namespace access.track.Views
                     if (Employees != null && Employees.Count > 0)
                     {
                         SelectedEmployee = Employees.FirstOrDefault(x => x.IdEmployees.ToString() == materialRequest.idEmployees);
-                        employeePicker.Text = SelectedEmployee.Name;
+                        employeePicker.Text = SelectedEmployee?.Name;
                     }
 
                     // Files and messages exist only for a stored request, so they are fetched only
@@ -202,13 +204,15 @@ namespace access.track.Views
         {
             try
             {
-                materialRequestMessageLists.Clear();
                 IsBusy = true;
                 // BeginInvokeOnMainThread returns at once, so the lines after this block run
-                // before the messages are fetched. The list is cleared first and filled again on
-                // the main thread.
+                // before the messages are fetched. The list is cleared and filled again on the
+                // main thread.
                 Device.BeginInvokeOnMainThread(async () =>
                 {
+                    try
+                    {
+                    materialRequestMessageLists.Clear();
                     dtMaterialRequestMessages = await _employeesAppService.GetMaterialRequestMessages(_idMaterialRequest, _accessTokenManager.ResultLogin.UserDto.Client);
                     if (dtMaterialRequestMessages != null && dtMaterialRequestMessages.Rows.Count > 0)
                     {
@@ -227,9 +231,17 @@ namespace access.track.Views
                         // stays empty after Clear.
                         materialRequestMessageListView.ItemsSource = materialRequestMessageLists;
                     }
+                    }
+                    catch (Exception)
+                    {
+                        UserDialogs.Instance.HideLoading();
+                    }
+                    finally
+                    {
+                        materialRequestMessageListView.IsRefreshing = false;
+                    }
                 });
                 IsBusy = false;
-                MaterialRequestFilesListView.IsRefreshing = false;
             }
             catch
             {
@@ -403,7 +415,7 @@ namespace access.track.Views
                             content.AddString("Path", uploadLocalFilePath);
                         }).ContinueWith(uploadResult =>
                         {
-
+                            uploadResult.GetAwaiter().GetResult();
                         });
 
                     }
@@ -494,7 +506,7 @@ namespace access.track.Views
                 await _employeesAppService.DeleteMaterialRequestFiles(_idMaterialRequest, _accessTokenManager.ResultLogin.UserDto.Client);
                 UserDialogs.Instance.HideLoading();
             }
-            localfilesListPicker.Clear();
+            localfilesListPicker?.Clear();
             materialRequestFilesList.Clear();
         }
 
@@ -626,8 +638,8 @@ namespace access.track.Views
             {
                 _selectedEmployee = value;
                 RaisePropertyChanged();
-                // Assigning null throws here, because Name is read from the new value.
-                employeePicker.Text = SelectedEmployee.Name;
+                // Assigning null clears the picker text.
+                employeePicker.Text = SelectedEmployee?.Name;
             }
         }
         public bool ButtonPressPermission
