@@ -66,7 +66,6 @@ namespace access.track.Views
 
             try
             {
-                await Device.InvokeOnMainThreadAsync(() => IsRefreshing = true);
                 await LoadEmployees(false);
             }
             catch (Exception ex)
@@ -542,15 +541,16 @@ namespace access.track.Views
                         selectedEmployeeText = searchBar.Text?.ToLower() ?? "";
 
                         EmployeesListPicker.AddRange(_employeesAll.Where(x =>
-                            x.Name.ToLower().Contains(selectedEmployeeText.ToLower()) ||
+                            x.Name?.ToLower().Contains(selectedEmployeeText.ToLower()) == true ||
                             x.Number.ToString().Contains(selectedEmployeeText.ToLower()) ||
-                            x.DepartmentName.ToString().Contains(selectedEmployeeText.ToLower())).ToList());
+                            x.DepartmentName?.ToString().Contains(selectedEmployeeText.ToLower()) == true).ToList());
                         IsRefreshing = false;
                     }
                 }
             }
             catch (Exception)
             {
+                IsRefreshing = false;
             }
         }
 
@@ -741,8 +741,6 @@ namespace access.track.Views
             {
                 if (_isRefreshing)
                     return;
-
-                _isRefreshing = true;
 
                 // Reload data
                 await LoadEmployees(false);
