@@ -42,13 +42,13 @@ namespace groupingSampleListView.Views
                     Console.WriteLine($"There are {item} items in group {i++}");
                 }
 
-                // Start before the first entry; the first index of 0 moves it to 0.
-                currentgroup = -1;
+                // Start on the count entry; the first index of 0 moves it to 1, the first group.
+                currentgroup = 0;
             }
 
             // Move on to the next group whenever the index starts over at 0.
-            if (index == 0)
-                currentgroup ++;
+            if (index == 0 && ++currentgroup >= itemsInGroup.Count)
+                currentgroup = 1;
 
             Console.WriteLine($"currentgroup: {currentgroup}, index: {index}");
 
