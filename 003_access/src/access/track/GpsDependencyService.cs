@@ -60,7 +60,7 @@ namespace access.track
                 try
                 {
                     Android.Content.Context context = Android.App.Application.Context;
-                    context.GetActivity().RequestPermissions(CameraPermissions, 0);
+                    context.GetActivity()?.RequestPermissions(CameraPermissions, 0);
 
                     return true;
                 }
