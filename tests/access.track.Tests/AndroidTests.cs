@@ -89,20 +89,19 @@ namespace access.track.Tests
         }
 
         [Fact]
-        public async Task TheFirstStartAsksForTheMissingPermissionsAndTheNextAsksNone()
+        public async Task TheFirstStartAsksForTheMissingPermissionsAndTheOverlayComesOnceNotificationsAreAllowed()
         {
-            var asked = await _app.Get(() => DeviceSettings.PermissionRequests.ToList());
             Assert.Equal(new[]
             {
                 new[] { Permission.AccessCoarseLocation, Permission.AccessFineLocation },
-                new[] { Permission.AccessNotificationPolicy, Permission.SystemAlertWindow },
                 new[] { Permission.PostNotifications },
                 new[] { Permission.ReadExternalStorage, Permission.WriteExternalStorage },
-            }, asked.Take(4));
+            }, await _app.Get(() => DeviceSettings.PermissionRequests.Take(3).ToList()));
 
             Host.Home();
 
-            Assert.Equal(asked.Count, await _app.Get(() => DeviceSettings.PermissionRequests.Count));
+            Assert.Equal(new[] { new[] { Permission.AccessNotificationPolicy, Permission.SystemAlertWindow } },
+                await _app.Get(() => DeviceSettings.PermissionRequests.Skip(3).ToList()));
         }
 
         [Fact]

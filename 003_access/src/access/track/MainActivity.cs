@@ -400,8 +400,11 @@ namespace access.track
                     Console.WriteLine("Location permissions already granted or device dont have GPS");
                 }
 
-                if (CheckSelfPermission(Manifest.Permission.AccessNotificationPolicy) != (int)Android.Content.PM.Permission.Granted
+                // On Android 13+ these wait until notifications are allowed: the overlay can't be
+                // granted through a request, and a pending request drops the ones made after it.
+                if ((CheckSelfPermission(Manifest.Permission.AccessNotificationPolicy) != (int)Android.Content.PM.Permission.Granted
                 || CheckSelfPermission(Manifest.Permission.SystemAlertWindow) != (int)Android.Content.PM.Permission.Granted)
+                && ((int)Build.VERSION.SdkInt < 33 || CheckSelfPermission(Manifest.Permission.PostNotifications) == (int)Android.Content.PM.Permission.Granted))
                 {
                     RequestPermissions(NotificationPermissions, MainActivity.RequestNotificationId);
                 }
