@@ -5,6 +5,7 @@ using access.track.ViewModels.Base;
 using access.track.ViewModels.Schedules;
 using access.track.Localization;
 using System.Data;
+using System.Globalization;
 using Xamarin.Forms;
 using access.track.Dalbevia.Dtos;
 using Acr.UserDialogs;
@@ -172,19 +173,18 @@ namespace access.track.ViewModels {
                     // values. The other six labels are not checked, so a null one throws and lands
                     // in the catch.
                     if ((VacationEmployeeStatus != null) && (!string.IsNullOrEmpty(VacationEmployeeStatus.LabelTotalVacationsMarked))) {
-                        // Dots become commas and the parse uses the device's current culture.
-                        // Reading "12.5" as 12.5 therefore relies on a culture whose decimal
-                        // separator is a comma.
-                        double.TryParse(VacationEmployeeStatus.LabelTotalVacations.Replace(".", ","), out _totalVacations);
-                        double.TryParse(VacationEmployeeStatus.LabelOlder.Replace(".", ","), out _totalOrder);
-                        double.TryParse(VacationEmployeeStatus.LabelTotalVacationsMarked.Replace(".", ","), out _totalVacationsMarked);
-                        double.TryParse(VacationEmployeeStatus.LabelTotalVacationsApproved.Replace(".", ","), out _totalVacationsApproved);
-                        double.TryParse(VacationEmployeeStatus.LabelVacationsAvailable.Replace(".", ","), out _absenceAsVacations);
-                        double.TryParse(VacationEmployeeStatus.LabelNumberDaysNextYear.Replace(".", ","), out _numberDaysNextYear);
-                        double.TryParse(VacationEmployeeStatus.LabelNumberAbsences.Replace(".", ","), out _numberAbsences);
+                        // Commas become dots and the parse uses the invariant culture, so "12,5"
+                        // and "12.5" both read as 12.5 on any device.
+                        double.TryParse(VacationEmployeeStatus.LabelTotalVacations.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalVacations);
+                        double.TryParse(VacationEmployeeStatus.LabelOlder.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalOrder);
+                        double.TryParse(VacationEmployeeStatus.LabelTotalVacationsMarked.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalVacationsMarked);
+                        double.TryParse(VacationEmployeeStatus.LabelTotalVacationsApproved.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _totalVacationsApproved);
+                        double.TryParse(VacationEmployeeStatus.LabelVacationsAvailable.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _absenceAsVacations);
+                        double.TryParse(VacationEmployeeStatus.LabelNumberDaysNextYear.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _numberDaysNextYear);
+                        double.TryParse(VacationEmployeeStatus.LabelNumberAbsences.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _numberAbsences);
 
-                        // Formatting also uses the current culture, so 12.5 shows as "12,5" on
-                        // such a device. Source and target names differ: LabelDays comes from
+                        // Formatting also uses the current culture, so 12.5 shows as "12,5" on a
+                        // comma-decimal device. Source and target names differ: LabelDays comes from
                         // LabelOlder, LabelBalance from LabelVacationsAvailable and LabelCount
                         // from LabelNumberAbsences.
                         LabelTotal = string.Format("{0}", _totalVacations);
