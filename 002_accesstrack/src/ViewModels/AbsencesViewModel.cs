@@ -567,7 +567,7 @@ namespace access.track.ViewModels
         {
             // An empty filter runs at once. A non-empty one waits first, and each call runs its
             // own search with no cancellation of earlier calls.
-            if (!string.IsNullOrEmpty(filterText)) await Task.Delay(1000); // 1 seconds delay
+            if (!string.IsNullOrEmpty(filterText)) await Task.Delay(PageDefaults.SearchDelayMilliseconds);
             await SearchUsersAsync(filterText);
         }
 

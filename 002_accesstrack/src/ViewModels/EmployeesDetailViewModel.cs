@@ -1,4 +1,5 @@
 using access.track.Authorization.Users;
+using access.track.Controls;
 using access.track.Core.Threading;
 using access.track.Localization;
 using access.track.Models.Users;
@@ -250,7 +251,7 @@ namespace access.track.ViewModels
                 return;
             }
 
-            RoleListViewHeight = 35 * roles.Length;
+            RoleListViewHeight = ControlSetting.ListViewLineHeight * roles.Length;
         }
 
         /// <summary>

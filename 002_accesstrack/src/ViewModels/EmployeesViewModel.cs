@@ -300,7 +300,7 @@ namespace access.track.ViewModels
             await Task.Delay(300);
             if (!string.IsNullOrEmpty(filterText))
             {
-                await Task.Delay(1000);
+                await Task.Delay(PageDefaults.SearchDelayMilliseconds);
                 if (filterText != _filterText)
                     return;
             }

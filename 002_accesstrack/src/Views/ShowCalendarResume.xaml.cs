@@ -210,7 +210,7 @@ namespace access.track.Views
 		{
 			// ProvideValue gets a null service provider, so this works only while
 			// TranslateExtension ignores it.
-			return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+			return (string)new TranslateExtension { Text = key }.ProvideValue(null);
 		}
 
 		private static object GetStaticResource(string key)
