@@ -635,7 +635,7 @@ namespace access.track.ViewModels
             // records show the device instead of a map.
             if (myItem.Latitude != "0" && myItem.Longitude != "0")
             {
-                var welcome = await PopUpWindow.MapBox(_navigation, myItem.Latitude, myItem.Longitude, myItem.MtName);
+                await PopUpWindow.MapBox(_navigation, myItem.Latitude, myItem.Longitude, myItem.MtName);
             }
             else
             {

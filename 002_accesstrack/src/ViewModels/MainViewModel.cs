@@ -305,7 +305,7 @@ namespace access.track.ViewModels
                 return;
             }
 
-            var jpgStream = await ResizeImageAsync(croppedImageBytes);
+            await ResizeImageAsync(croppedImageBytes);
         }
 
         /// <summary>

@@ -638,7 +638,6 @@ namespace access.track.ViewModels
             DateTime dateAdd = DateTime.Now;
 
             IMovimentsAppService movimentsAppService = DependencyResolver.Resolve<IMovimentsAppService>();
-            var dataStorageService = DependencyResolver.Resolve<IDataStorageService>();
 
             var result = await movimentsAppService.addAutomaticMovimentFromTimeTrackMobile(dateAdd, idEmployee, idUser, latitude, longitude, client);
 

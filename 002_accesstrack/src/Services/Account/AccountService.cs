@@ -134,7 +134,6 @@ namespace access.track.Services.Account
                     }
                     else
                     {
-                        var message = await response.Content.ReadAsStringAsync();
                         var result = await response.Content.ReadAsStringAsync();
                         dynamic jsonResult = JsonConvert.DeserializeObject(result);
                         var messageFinal = (string)jsonResult.message;
