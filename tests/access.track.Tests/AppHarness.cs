@@ -161,9 +161,12 @@ namespace access.track.Tests
         }
 
         /// <summary>Logs in to the client that allows only the wanted mode (CANTINA: canteen, DEMO: tasks), then switches to it in the settings.</summary>
-        public async Task<MainViewModel> InMode(bool canteen)
+        public async Task<MainViewModel> InMode(bool canteen) =>
+            await SwitchMode(canteen ? await LoginAs("cantina", "cantina123", "CANTINA") : await LoginAs("admin", "admin123"));
+
+        /// <summary>Takes the operation mode button in the main page's Settings and returns the main page rebuilt in the other mode.</summary>
+        public async Task<MainViewModel> SwitchMode(MainViewModel main)
         {
-            var main = canteen ? await LoginAs("cantina", "cantina123", "CANTINA") : await LoginAs("admin", "admin123");
             var settings = (MySettingsViewModel)(await Open<MySettingsView>(main)).BindingContext;
             await WaitUntil(() => settings.IsChangeOperationModeEnabled, "operation mode enabled");
             await Run(() => Execute(settings.ChangeOperationModeCommand));

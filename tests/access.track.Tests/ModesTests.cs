@@ -41,9 +41,7 @@ namespace access.track.Tests
             Assert.Equal(new[] { typeof(LoginCanteenModeView), typeof(MySettingsView), typeof(AboutView) }, await _app.Get(() => main.MenuItems.Select(i => i.ViewType).ToList()));
 
             // The same setting leaves canteen mode for the normal menu.
-            var settings = (MySettingsViewModel)(await _app.Open<MySettingsView>(main)).BindingContext;
-            await _app.Run(() => Execute(settings.ChangeOperationModeCommand));
-            var normal = await _app.WaitForNewMain(main);
+            var normal = await _app.SwitchMode(main);
             Assert.DoesNotContain(typeof(LoginCanteenModeView), await _app.Get(() => normal.MenuItems.Select(i => i.ViewType).ToList()));
         }
 
