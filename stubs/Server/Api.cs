@@ -24,7 +24,7 @@ namespace Server
             ["Moviments/getWarningsDocumentsByWarning"] = GetWarningsDocumentsByWarning,
             ["Moviments/GetWarningsDocumentsByidWarningsDocuments"] = c => FileDto(c, c.S.WarningDocuments.FirstOrDefault(f => f.Id == c.Guid("idWarningsDocuments"))),
             // IEmployeesAppService
-            ["Employees/GetEmployeeResult"] = c => c.S.Visible(c.Str("idUser")).Select(e => Emp(c, e)).ToList(),
+            ["Employees/GetEmployeeResult"] = c => c.S.Visible(c.Str("idUser")).Where(e => string.Equals(e.Client, c.Str("client"), StringComparison.OrdinalIgnoreCase)).Select(e => Emp(c, e)).ToList(),
             ["Employees/GetEmployeeById"] = GetEmployeeById,
             ["Employees/getAllEmployeesDetailsSimple"] = GetAllEmployeesDetailsSimple,
             ["Employees/getAllTaskManagementWithZoneTree"] = GetTaskTree,

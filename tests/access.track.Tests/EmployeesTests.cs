@@ -37,6 +37,38 @@ namespace access.track.Tests
         }
 
         [Fact]
+        public async Task WhenTheClientAllowsSelectingAllEmployeesARefreshListsThemAll()
+        {
+            var admin = Store.Users.Single(u => u.Username == "admin");
+            var parameters = Store.Clients.Single(c => c.Code == "DEMO").Parameters;
+            lock (Store)
+            {
+                admin.Employees = new List<Guid> { admin.IdEmployees };
+                parameters["AllowSelectAllEmployeesInMobileMultipleMovements"] = true;
+            }
+            try
+            {
+                var (page, vm) = await OpenEmployees();
+                Assert.Single(await Shown(vm));
+
+                var list = await _app.Get(() => Descendants(page).OfType<ListView>().Single(l => l.ItemsSource == vm.Employees));
+                await _app.Do(() => list.BeginRefresh());
+
+                var all = Store.EmployeesOf("DEMO").OrderBy(e => e.Number).Select(e => e.Name).ToList();
+                await _app.WaitUntil(() => vm.Employees.Count == all.Count, "all employees");
+                Assert.Equal(all, await Shown(vm));
+            }
+            finally
+            {
+                lock (Store)
+                {
+                    admin.Employees = new List<Guid>();
+                    parameters["AllowSelectAllEmployeesInMobileMultipleMovements"] = false;
+                }
+            }
+        }
+
+        [Fact]
         public async Task SearchingANameLeavesTheMatches()
         {
             var (page, vm) = await OpenEmployees();

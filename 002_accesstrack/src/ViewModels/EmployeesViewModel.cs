@@ -329,7 +329,7 @@ namespace access.track.ViewModels
                           "4a4ba34f-3395-4544-843c-db227dd9c1fb" : _accessTokenManager.ResultLogin.UserDto.IdUsers.ToString();
 
                     
-                    var result = await _employeesAppService.GetEmployeeResult(_accessTokenManager.ResultLogin.UserDto.Client, _accessTokenManager.ResultLogin.UserDto.IdUsers);
+                    var result = await _employeesAppService.GetEmployeeResult(_accessTokenManager.ResultLogin.UserDto.Client, Guid.Parse(idUserToEmployee));
 
                     if (result != null)
                     {
